@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class MonsterZone : MonoBehaviour
+{
+    public int maxMonsters;
+    public int monstersKilled;
+}
