@@ -29,7 +29,7 @@ public static partial class Scenes
         Border(camera, "cLeft", 0.5f, 0, 0.05f, 3f);             // 2
         Border(camera, "cRight", -1f, 0, 0.05f, 3f);             // 3
         Obj("black", camera).AddComponent<SpriteRenderer>().color = new Color(0, 0, 0, 0); // 4
-        Obj("top edge", camera, 0, 0.94f);                       // 5
+        Obj("top edge", camera, 0, 0.941f);                      // 5
         Obj("bottom edge", camera, 0, -0.939f);                  // 6
         Border(camera, "cUp", 0, -0.5f, 3f, 0.05f);              // 7
         Border(camera, "cDown", 0, 0.5f, 3f, 0.05f);             // 8
@@ -166,8 +166,8 @@ public static partial class Scenes
         // r_001 and r_003, joined by a load-zone pair; r_003 leads on to the next level
         GameObject zones = Obj("r_001 <-> r_003", rooms);
         LoadZone(zones, "r_001 door", 3.3f, 1.82f, "r_003", 3);
-        LoadZone(zones, "r_003 door", 9.2f, 5.65f, "r_001", -1).reGoInUp = true;
-        InteractLoadZone next = LoadZone(rooms, "r_003 exit", 9.2f, 9.3f, "", -1);
+        LoadZone(zones, "r_003 door", 9.2f, 9.3f, "r_001", -1).reGoInUp = true;
+        InteractLoadZone next = LoadZone(rooms, "r_003 exit", 9.2f, 5.6f, "", -1);
         next.isNewWorldLoad = true;
         next.NewWorld = "Snowdin";
         GameObject wall = Obj("r_001 wall", rooms, -1.892f, 2.2f);

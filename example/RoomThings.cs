@@ -49,8 +49,8 @@ public static partial class Scenes
         sounds.AddComponent<AudioSource>();
         sounds.AddComponent<SoundZone>().sounds = Clips(4);
 
-        // r_003, up the path: a cutscene, the monster zone, the Chara event (to the left)
-        Event cutscene = EventZone(rooms, "r_003 cutscene", 9.2f, 6f, 12, 0.4f);
+        // r_003, down the path from its door: a cutscene, the monster zone; the Chara event up to the left
+        Event cutscene = EventZone(rooms, "r_003 cutscene", 9.2f, 8.6f, 12, 0.4f);
         cutscene.text_Array = new[] { "* (The air is cold.)#1f @0.05fSomething watches...", "* %redfDon't%whitef look back." };
         GameObject zone = Thing(rooms, "r_003 monster zone", 9.2f, 7.5f);
         zone.GetComponent<BoxCollider2D>().size = new Vector2(0.4f, 1f);

@@ -12,7 +12,13 @@ public static partial class Scenes
     {
         if (level == "Start_Screen") BuildStartScreen();
         else if (level == "Flowey") BuildFlowey();
-        else if (level == "Intro" || level == "CreditsG" || level == "Credits") Obj(level);
+        else if (level == "Intro")
+        {
+            // The intro film ends, and the title comes back knowing the intro was seen
+            UnityEngine.Object.DontDestroyOnLoad(Obj("didIntroDetector"));
+            Application.LoadLevel("Start_Screen");
+        }
+        else if (level == "CreditsG" || level == "Credits") Txt("quit_text", UI(level));
         else BuildOverworld(level);
     }
 
@@ -59,7 +65,7 @@ public static partial class Scenes
         {
             Text t = o.GetComponent<Text>();
             if (o.activeInHierarchy && t != null && t.enabled && !string.IsNullOrEmpty(t.text))
-                sb.Append("\n  " + o.name + ": " + t.text.Replace("\n", " / "));
+                sb.Append("\n  " + (t.color == Color.yellow ? "* " : "") + o.name + ": " + t.text.Replace("\n", " / "));
         }
         return sb.ToString();
     }

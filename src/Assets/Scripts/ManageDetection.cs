@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections;
 
 public class ManageDetection : MonoBehaviour {
 	public bool textRunning;
@@ -16,8 +15,10 @@ public class ManageDetection : MonoBehaviour {
 		touching = hit.gameObject;
 	}
 
-	void OnTriggerStay2D(Collider2D hit){
-		touching = hit.gameObject;
+	void OnTriggerStay2D(Collider2D hit){ //Keeps the newest one entered
+		if(touching == null){
+			touching = hit.gameObject;
+		}
 	}
 
 	void OnTriggerExit2D(Collider2D hit){
