@@ -83,8 +83,7 @@ public static partial class Scenes
         Txt("Save", saveBox, "Save");
         UI("canvas 10", canvas, false);                                                // 10
         UI("vhs box", canvas, false);                                                  // 11
-        ManageText npc = npcText.AddComponent<ManageText>();
-        npc.Text_box = canvas.transform.GetChild(0).gameObject;
+        npcText.AddComponent<ManageText>().Text_box = canvas.transform.GetChild(0).gameObject;
         return canvas;
     }
 
@@ -150,6 +149,9 @@ public static partial class Scenes
         manage.sounds = Clips(6);
         manage.Inventory = new string[8];
         manage.checkpointList = new string[40];
+        ManageText npc = Object.FindObjectOfType<ManageText>();
+        npc.Detector = detection;
+        npc.Player = player;
     }
 
     // The rooms of the level and what stands in them

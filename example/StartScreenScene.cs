@@ -11,7 +11,8 @@ public static partial class Scenes
         if (saveLoad == null)
         {
             saveLoad = Obj("SaveLoad");
-            saveLoad.AddComponent<SaveLoad>();
+            SaveLoad save = saveLoad.AddComponent<SaveLoad>();
+            for (int i = 0; i < 40; i++) save.checkList[i] = save.certainObjects[i] = "-"; // as the scene holds them
         }
         return saveLoad;
     }
