@@ -49,7 +49,7 @@ public static partial class Scenes
     {
         GameObject canvas = UI("Canvas");
         canvas.AddComponent<CanvasControl>();
-        UI("Text_box", canvas, false).AddComponent<Image>();                          // 0
+        UI("Text_box", canvas).AddComponent<Image>();                                 // 0 (left open: CanvasControl closes it)
         GameObject npcText = UI("NPC text", canvas);                                   // 1
         npcText.AddComponent<Text>();
         npcText.AddComponent<AudioSource>();
@@ -90,7 +90,7 @@ public static partial class Scenes
     // Canvas child 6: the menu that C opens (LV/HP/G, ITEM, STAT)
     static void BuildMenu(GameObject canvas)
     {
-        GameObject menu = UI("menu", canvas, false);
+        GameObject menu = UI("menu", canvas);                                          // left open: CanvasControl closes it
         menu.AddComponent<AudioSource>();
         UI("menu frame", menu);                                                        // 0
         GameObject modes = UI("modes", menu);                                          // 1
@@ -176,6 +176,8 @@ public static partial class Scenes
         wall.tag = "UDBarrier";
         Box(wall, 0.6f, 0.1f, false);
         BuildRoomThings(rooms, canvas);
+        // The enemy of the Chara battle (ManagePlayer.CharaTransition, a save with isCharaBattle)
+        BuildMonster(rooms, "Chara(Fight)", "").GetComponent<InteractNPC>().otherIsBossBattle = true;
     }
 
     static InteractLoadZone LoadZone(GameObject parent, string name, float x, float y, string room, int music)

@@ -24,6 +24,15 @@ public static class Game
 
     public static void Wait(float seconds) => Host.Run(seconds);
 
+    // A key held down for SECONDS, then let go
+    public static void Hold(KeyCode key, float seconds)
+    {
+        Host.Press(key);
+        Host.Run(seconds);
+        Host.Release(key);
+        Host.Frame();
+    }
+
     public static T Find<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
 
     public static string Screen() => Scenes.Screen();

@@ -1,0 +1,155 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class BattleTests
+{
+    // The Ruins with the player saved in r_003 at (9.2, Y); the zone "r_003 monster zone" spans y 7.0..8.0
+    static ManagePlayer StartInR003(float y, Action<SaveLoad> set = null)
+    {
+        Saves.StartWith("Ruins", s =>
+        {
+            s.currentRoom = "r_003";
+            s.checkCoordsx = 9.2f;
+            s.checkCoordsy = y;
+            for (int i = 0; i < 40; i++) { s.certainObjects[i] = "-"; s.checkList[i] = "-"; }   // read back outside r_001
+            set?.Invoke(s);
+        });
+        return Game.Find<ManagePlayer>("Player");
+    }
+
+    static ManageBattle Battle() => GameObject.Find("Canvas").transform.GetChild(5).GetComponent<ManageBattle>();
+    static string Line() => Game.Find<Text>("Battle_Text").text;
+    static bool InBattle() => Battle().gameObject.activeSelf;
+
+    // A menu choice, then the enemy's turn (if any) played out
+    static void Choose(params KeyCode[] keys)
+    {
+        Game.Tap(keys);
+        Game.Wait(6);
+    }
+
+    [Fact]
+    public void J16_StepsInTheMonsterZoneStartTheBattleWithMonsterNumberKills()
+    {
+        ManagePlayer player = StartInR003(8.3f, s => s.Kills = 1);
+        Game.Wait(4);
+        Assert.False(InBattle());                                    // above the zone: no encounter
+
+        Game.Hold(KeyCode.DownArrow, 0.5f);                          // into the zone
+        Game.Wait(4);
+        Assert.True(InBattle());
+        Assert.Equal("Moldsmal", Battle().Enemy.name);               // child 1 of the zone, as Kills = 1
+        Assert.Equal("* Moldsmal approached meekly!", Line());
+        Assert.Equal((20, false, 0), (Battle().Health, player.canMove, Game.Find<MusicControl>("Music").trackPlaying));
+        Assert.Empty(Host.Errors);
+    }
+
+    [Fact]
+    public void J17_FightUntilTheKillGivesXpGoldKillsALevelAndTheOnceOnlyName()
+    {
+        ManagePlayer player = StartInR003(7.5f);
+        Game.Wait(5);
+        InteractNPC whimsun = Battle().Enemy.GetComponent<InteractNPC>();
+        Game.Tap(KeyCode.Z);                                         // FIGHT: 1 damage of 3 HP
+        Assert.Equal("* You hit Whimsun for 1 damage.", Line());
+        Game.Wait(6);
+        Choose(KeyCode.Z);
+        Assert.True(InBattle());
+        Game.Tap(KeyCode.Z);                                         // the kill
+        Assert.StartsWith("* YOU WON!", Line());
+        Game.Wait(2);
+
+        Assert.False(InBattle());
+        Assert.True(player.canMove);
+        Assert.Equal((20, 5, 1, 2, 24), (player.XP, player.Gold, player.Kills, player.LVL, player.playerMaxHealth));
+        Assert.Equal("whimsun", player.certainOnceOnlyObjects[0]);
+        Assert.Equal(3, whimsun.HP);                                 // the monster keeps its own HP
+        Assert.Empty(Host.Errors);
+    }
+
+    [Fact]
+    public void J17_ActUntilSpareItemsAndFlee()
+    {
+        ManagePlayer player = StartInR003(7.5f, s => s.Inventory[0] = "Monster Candy");
+        Game.Wait(5);
+        Game.Tap(KeyCode.LeftArrow, KeyCode.Z, KeyCode.Z);           // MERCY, Spare before any act
+        Assert.Equal("* Whimsun doesn't want to be spared.", Line());
+        Game.Wait(6);
+        Choose(KeyCode.RightArrow, KeyCode.RightArrow, KeyCode.Z, KeyCode.Z);   // ACT, Check
+        Assert.False(Battle().canSpare);
+        Choose(KeyCode.Z, KeyCode.Z);                                // ACT, Check again: acts reach 2
+        Assert.True(Battle().canSpare);
+        Game.Tap(KeyCode.RightArrow, KeyCode.RightArrow, KeyCode.Z);
+        Assert.Equal(Color.yellow, Game.Find<Text>("m_1").color);
+        Game.Tap(KeyCode.Z);                                         // Spare
+        Game.Wait(2);
+        Assert.False(InBattle());
+        Assert.Equal((0, 0), (player.Kills, player.XP));
+
+        player.playerHealth = 5;                                     // still in the zone: the next battle
+        Game.Wait(4);
+        Game.Tap(KeyCode.LeftArrow, KeyCode.Z, KeyCode.DownArrow, KeyCode.Z);  // ITEM, the empty slot 2
+        Assert.True(Game.Find<Text>("i_2").gameObject.activeInHierarchy);
+        Assert.Equal((5, false), (Battle().Health, Battle().actionInProgress));
+        Choose(KeyCode.UpArrow, KeyCode.Z);                          // slot 1: the candy heals 10
+        Assert.Equal((15, 15, "--"), (Battle().Health, player.playerHealth, player.Inventory[0]));
+        Game.Tap(KeyCode.RightArrow, KeyCode.Z, KeyCode.DownArrow, KeyCode.Z);  // MERCY, Flee
+        Game.Wait(2);
+        Assert.False(InBattle());
+        Assert.True(player.canMove);
+
+        Game.Wait(4);                                                // a boss can't be fled
+        Battle().Enemy.GetComponent<InteractNPC>().otherIsBossBattle = true;
+        Game.Tap(KeyCode.Z, KeyCode.DownArrow, KeyCode.Z);
+        Assert.Equal("* You can't escape.", Line());
+        Game.Wait(2);
+        Assert.True(InBattle());
+        Assert.Empty(Host.Errors);
+    }
+
+    [Fact]
+    public void J18_TheSoulStaysInsideTheBordersAndAHitLowersHealth()
+    {
+        ManagePlayer player = StartInR003(7.5f);
+        Game.Wait(5);
+        Game.Tap(KeyCode.Z);                                         // FIGHT, then the enemy's first attack
+        Game.Wait(1.5f);
+        Transform heart = Game.Find<Transform>("PlayerHeart");
+        float[] borders = Game.Find<Defend_Box_Stats>("Defend_Box").borders;
+        Game.Hold(KeyCode.UpArrow, 1);                               // through the bar at y 70 to the top
+        Assert.InRange(heart.localPosition.y, borders[0], borders[0] + 4);
+        Game.Hold(KeyCode.LeftArrow, 1);
+        Assert.InRange(heart.localPosition.x, borders[3] - 4, borders[3]);
+        Assert.Equal((17, 17), (Battle().Health, player.playerHealth));   // one hit of AttackDamage 3
+        Assert.Empty(Host.Errors);
+    }
+
+    [Fact]
+    public void J19_GameOverAtZeroHealthThenBackAtTheLastSave()
+    {
+        ManagePlayer player = StartInR003(8.3f);
+        Game.Wait(2);
+        Game.Hold(KeyCode.DownArrow, 0.5f);
+        player.playerHealth = 3;
+        Game.Wait(4);
+        Game.Tap(KeyCode.Z);
+        Game.Wait(1.5f);
+        Game.Hold(KeyCode.UpArrow, 1);                               // a hit of 3: Health 0
+        Assert.Equal(0, Battle().Health);
+        Assert.False(InBattle());
+        ManageText_GameOver over = Game.Find<ManageText_GameOver>("GameOver_Text");
+        Game.Wait(4);
+        Assert.Equal(over.theText[0], Game.Find<Text>("GameOver_Text").text);
+        Game.Tap(KeyCode.Z);
+        Game.Wait(3);
+        Game.Tap(KeyCode.Z);
+        Game.Wait(3);
+
+        player = Game.Find<ManagePlayer>("Player");
+        Assert.Null(GameObject.Find("GO_Canvas(Clone)"));
+        Assert.Equal((9.2f, 8.3f, "r_003", 20), (player.transform.position.x, player.transform.position.y, player.currentRoom, player.playerHealth));
+        Assert.Empty(Host.Errors);
+    }
+}
