@@ -8,14 +8,7 @@ public class BattleTests
     // The Ruins with the player saved in r_003 at (9.2, Y); the zone "r_003 monster zone" spans y 7.0..8.0
     static ManagePlayer StartInR003(float y, Action<SaveLoad> set = null)
     {
-        Saves.StartWith("Ruins", s =>
-        {
-            s.currentRoom = "r_003";
-            s.checkCoordsx = 9.2f;
-            s.checkCoordsy = y;
-            for (int i = 0; i < 40; i++) { s.certainObjects[i] = "-"; s.checkList[i] = "-"; }   // read back outside r_001
-            set?.Invoke(s);
-        });
+        Saves.StartIn("r_003", 9.2f, y, set);
         return Game.Find<ManagePlayer>("Player");
     }
 

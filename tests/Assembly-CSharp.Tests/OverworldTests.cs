@@ -12,14 +12,7 @@ public class OverworldTests
     // Ruins over the default save, the player saved in room r_003 at (9.2, Y)
     static void InR003(float y, System.Action<SaveLoad> more = null)
     {
-        Saves.StartWith("Ruins", s =>
-        {
-            for (int i = 0; i < 40; i++) s.checkList[i] = s.certainObjects[i] = "-";   // the lists as a game saves them
-            s.currentRoom = "r_003";
-            s.checkCoordsx = 9.2f;
-            s.checkCoordsy = y;
-            more?.Invoke(s);
-        });
+        Saves.StartIn("r_003", 9.2f, y, more);
         Game.Wait(1);
     }
 

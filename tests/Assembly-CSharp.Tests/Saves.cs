@@ -21,6 +21,18 @@ public static class Saves
         return dir;
     }
 
+    // Starts the Ruins over the default save with the player saved in ROOM at (X, Y), changed by MORE
+    public static void StartIn(string room, float x, float y, Action<SaveLoad> more = null)
+    {
+        StartWith("Ruins", s =>
+        {
+            s.currentRoom = room;
+            s.checkCoordsx = x;
+            s.checkCoordsy = y;
+            more?.Invoke(s);
+        });
+    }
+
     // What the save files hold now
     public static SaveLoad Read()
     {
@@ -29,11 +41,14 @@ public static class Saves
         return s;
     }
 
-    // A SaveLoad on an inactive object: no Awake, no Update
+    // A SaveLoad on an inactive object (no Awake, no Update), its lists as the scene holds them
     public static SaveLoad Detached()
     {
         GameObject o = new GameObject("save reader");
         o.SetActive(false);
-        return o.AddComponent<SaveLoad>();
+        SaveLoad s = o.AddComponent<SaveLoad>();
+        Array.Fill(s.checkList, "-");
+        Array.Fill(s.certainObjects, "-");
+        return s;
     }
 }

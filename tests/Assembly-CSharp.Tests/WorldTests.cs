@@ -59,7 +59,6 @@ public class WorldTests
         Saves.StartWith("Ruins", s =>                                  // solved before: pressed silently, recorded once
         {
             s.currentRoom = "r_003";                                  // (once-only objects are not loaded in r_001)
-            Array.Fill(s.certainObjects, "-");
             s.certainObjects[0] = "ruins_puzzle_01";
         });
         player = Player.GetComponent<ManagePlayer>();
@@ -81,7 +80,7 @@ public class WorldTests
         Assert.False(splash.activeSelf);
         Assert.True(GameObject.Find("sound zone").GetComponent<AudioSource>().isPlaying);
 
-        Saves.StartWith("Ruins", s => { s.currentRoom = "r_003"; s.checkCoordsx = 8f; s.checkCoordsy = 12.3f; });
+        Saves.StartIn("r_003", 8f, 12.3f);
         Game.Wait(1);
         Transform chara = GameObject.Find("r_004 Chara").transform.GetChild(0);
         Host.Press(KeyCode.UpArrow);
