@@ -28,10 +28,19 @@ public static partial class Scenes
         GameObject heartS = UI("Heart_s", buttons);
         heartS.AddComponent<RawImage>().texture = new Texture();
         heartS.AddComponent<AudioSource>();
-        heartS.AddComponent<BoxCollider>().size = new Vector3(16, 16, 10);             // only challenge mode's hits use it
+        BoxCollider heartSBox = heartS.AddComponent<BoxCollider>();
+        heartSBox.size = new Vector3(16, 16, 10);
+        heartSBox.enabled = false;                                                     // only challenge mode's hits use it
         BattleSelect select = heartS.AddComponent<BattleSelect>();
         select.buttons = Sprites(8);
         select.sounds = Clips(4);
+        // challenge mode's hazard in the menu (its animation not played here: it rests on MERCY)
+        GameObject challenge = UI("ChallengeMode", buttons);
+        challenge.transform.localPosition = new Vector3(596.5f, -99.9f, 0);
+        challenge.AddComponent<Animator>();
+        BoxCollider challengeBox = challenge.AddComponent<BoxCollider>();
+        challengeBox.size = new Vector3(30, 30, 10);
+        challengeBox.isTrigger = true;
 
         GameObject heartS2 = UI("Heart_s2", battle);                                   // 4
         heartS2.AddComponent<RawImage>().texture = new Texture();

@@ -21,8 +21,10 @@ public static class Program
             {
                 Host.Press(held);
                 Host.Run(Seconds(words[2]));
+                Console.WriteLine(Scenes.Screen());     // as the screen is while the key is still held
                 Host.Release(held);
                 Host.Frame();
+                continue;
             }
             else if (words.Length == 1 && Key(words[0], out KeyCode key)) Tap(key);
             else { Console.WriteLine("? keys: Z X C K Escape LeftShift Space Up Down Left Right; hold KEY SECONDS; wait SECONDS"); continue; }

@@ -117,6 +117,17 @@ public class BattleTests
         Assert.InRange(heart.localPosition.x, borders[3] - 4, borders[3]);
         Assert.Equal((17, 17), (Battle().Health, player.playerHealth));   // one hit of AttackDamage 3
         Assert.Empty(Host.Errors);
+
+        player = StartInR003(7.5f, s => s.isChallenge = true);       // challenge mode: the menu hits too
+        Game.Wait(5);
+        Game.Tap(KeyCode.RightArrow, KeyCode.RightArrow);            // ITEM: out of the hazard's way
+        Assert.Equal(5, Battle().Health);
+        Game.Tap(KeyCode.RightArrow);                                // MERCY, under the hazard: to 0, game over
+        Game.Wait(1);
+        Assert.Equal(0, Battle().Health);
+        Assert.False(InBattle());
+        Assert.True(GameObject.Find("GO_Canvas(Clone)").activeSelf);
+        Assert.Empty(Host.Errors);
     }
 
     [Fact]
