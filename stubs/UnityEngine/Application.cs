@@ -36,11 +36,7 @@ namespace UnityEngine
 
     public static class Time
     {
-        public const float frameTime = 1f / 60f;
-        public static float deltaTime => frameTime;
-        public static float fixedDeltaTime => frameTime;
-        public static float time => (float)Engine.Now;
-        public static int frameCount => Engine.frame;
+        public static float deltaTime => 1f / 60f;
     }
 
     public static class Screen
@@ -53,29 +49,10 @@ namespace UnityEngine
     {
         public static bool visible { get; set; } = true;
     }
-
-    // Log output goes to LogWriter, which is null (nowhere) unless the host sets it.
-    public static class Debug
-    {
-        public static TextWriter LogWriter;
-        public static void Log(object message) => LogWriter?.WriteLine(message);
-        public static void LogWarning(object message) => LogWriter?.WriteLine(message);
-        public static void LogError(object message) => LogWriter?.WriteLine(message);
-    }
 }
 
+// The scripts only import this namespace (using UnityEngine.SceneManagement;): nothing in it is used.
 namespace UnityEngine.SceneManagement
 {
-    public struct Scene
-    {
-        public string name { get; internal set; }
-        public int buildIndex { get; internal set; }
-    }
-
-    public static class SceneManager
-    {
-        public static void LoadScene(string sceneName) => Application.LoadLevel(sceneName);
-        public static void LoadScene(int sceneBuildIndex) => Application.LoadLevel(sceneBuildIndex);
-        public static Scene GetActiveScene() => new Scene { name = Application.loadedLevelName, buildIndex = Application.loadedLevel };
-    }
+    internal static class SceneManager { }
 }

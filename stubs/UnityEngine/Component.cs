@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine (UnityEngine): not Unity's code, only what the game's scripts use.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -13,13 +12,9 @@ namespace UnityEngine
         public Transform transform => go?.tr;
         public override string name { get => go?.name; set => go.name = value; }
         public string tag { get => go.tag; set => go.tag = value; }
-        public bool CompareTag(string t) => go.tag == t;
 
         public T GetComponent<T>() => go.GetComponent<T>();
-        public Component GetComponent(Type type) => go.GetComponent(type);
-        public T[] GetComponents<T>() => go.GetComponents<T>();
         public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
-        public T GetComponentInChildren<T>(bool includeInactive) => go.GetComponentInChildren<T>(includeInactive);
         public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
 
         // Called on a fresh copy made by Instantiate: reset the engine's bookkeeping.
@@ -34,7 +29,6 @@ namespace UnityEngine
             get => enabledField;
             set { if (enabledField == value) return; enabledField = value; EnabledChanged(); }
         }
-        public bool isActiveAndEnabled => enabledField && go != null && go.activeInHierarchy;
         internal virtual void EnabledChanged() { }
     }
 
@@ -62,13 +56,10 @@ namespace UnityEngine
             foreach (var c in Engine.coroutines)
                 if (c.owner == (object)this && ReferenceEquals(c.root, routine)) c.done = true;
         }
-        public void StopCoroutine(Coroutine routine)
-        {
-            if (routine != null && routine.owner == (object)this) routine.done = true;
-        }
         public void StopAllCoroutines() => Engine.StopCoroutines(this);
 
-        public static void print(object message) => Debug.Log(message);
+        // Log output goes nowhere.
+        public static void print(object message) { }
     }
 
     public class YieldInstruction { }
@@ -90,10 +81,5 @@ namespace UnityEngine
         internal Coroutine waitFor;    // not before this one has finished
     }
 
-    public class AsyncOperation : YieldInstruction
-    {
-        public bool isDone { get; internal set; } = true;
-        public float progress => isDone ? 1f : 0f;
-        public bool allowSceneActivation { get; set; } = true;
-    }
+    public class AsyncOperation : YieldInstruction { }
 }

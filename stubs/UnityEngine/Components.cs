@@ -8,14 +8,9 @@ namespace UnityEngine
     public class Texture : Object { }
     public class Texture2D : Texture { }
     public class Font : Object { }
-    public class AnimationClip : Object
-    {
-        public float length { get; set; }
-    }
+    public class AnimationClip : Object { }
     public class AudioClip : Object
     {
-        public AudioClip() { }
-        public AudioClip(float length) { this.length = length; }
         public float length { get; set; }   // seconds
     }
 
@@ -28,8 +23,6 @@ namespace UnityEngine
     {
         public Sprite sprite { get; set; }
         public Color color { get; set; } = Color.white;
-        public bool flipX { get; set; }
-        public int sortingOrder { get; set; }
     }
 
     // No sound: keeps what is playing. A non-looping clip with a length stops playing after that length
@@ -41,9 +34,7 @@ namespace UnityEngine
 
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1f;
-        public float pitch { get; set; } = 1f;
         public bool loop { get; set; }
-        public bool mute { get; set; }
 
         public void Play()
         {
@@ -53,8 +44,6 @@ namespace UnityEngine
         public void Stop() { playing = false; paused = false; }
         public void Pause() { if (playing && !paused) { paused = true; pausedAt = Engine.Now; } }
         public void UnPause() { if (paused) { paused = false; startedAt += Engine.Now - pausedAt; } }
-        public void PlayOneShot(AudioClip clip) { }
-        public void PlayOneShot(AudioClip clip, float volumeScale) { }
 
         public float time => playing ? (float)((paused ? pausedAt : Engine.Now) - startedAt) : 0f;
         public bool isPlaying => playing && !paused && (loop || clip == null || clip.length <= 0f || time < clip.length);
@@ -63,36 +52,22 @@ namespace UnityEngine
         internal override void ResetClone() => Stop();
     }
 
-    // Keeps its parameters (triggers read back through GetBool) and the last state played.
+    // Keeps its parameters.
     public class Animator : Behaviour
     {
         Dictionary<string, object> parameters = new Dictionary<string, object>();
-
-        public float speed { get; set; } = 1f;
-        public string playingState { get; private set; }
 
         public void SetBool(string name, bool value) => parameters[name] = value;
         public bool GetBool(string name) => parameters.TryGetValue(name, out var v) && v is bool b && b;
         public void SetInteger(string name, int value) => parameters[name] = value;
         public int GetInteger(string name) => parameters.TryGetValue(name, out var v) && v is int i ? i : 0;
-        public void SetFloat(string name, float value) => parameters[name] = value;
-        public float GetFloat(string name) => parameters.TryGetValue(name, out var v) && v is float f ? f : 0f;
-        public void SetTrigger(string name) => parameters[name] = true;
-        public void ResetTrigger(string name) => parameters[name] = false;
-        public void Play(string stateName) => playingState = stateName;
 
         internal override void ResetClone() => parameters = new Dictionary<string, object>(parameters);
     }
 
-    // The old Animation component: Play marks it playing until Stop.
+    // The old Animation component: nothing is animated.
     public class Animation : Behaviour
     {
-        public AnimationClip clip { get; set; }
-        public bool isPlaying { get; private set; }
-        public string playingClip { get; private set; }
-
-        public bool Play() { isPlaying = true; playingClip = clip?.name; return true; }
-        public bool Play(string animation) { isPlaying = true; playingClip = animation; return true; }
-        public void Stop() { isPlaying = false; }
+        public bool Play() => true;
     }
 }

@@ -322,7 +322,7 @@ namespace UnityEngine
 
         static GameObject CopyTree(GameObject src, Transform parent, Dictionary<Object, Object> map)
         {
-            var dst = new GameObject(true) { name = src.name, tag = src.tag, layer = src.layer };
+            var dst = new GameObject(true) { name = src.name, tag = src.tag };
             dst.activeSelfField = src.activeSelfField;
             map[src] = dst;
             objects.Add(dst);
@@ -393,19 +393,19 @@ namespace UnityEngine
             var boxes2D = new List<Box>();
             foreach (var c in components.OfType<Collider2D>())
                 if (!c.destroyed && c.enabledField && c.go.activeInHierarchy)
-                    boxes2D.Add(MakeBox(c, c.offset, c.Size, c.isTrigger, c.attachedRigidbody));
+                    boxes2D.Add(MakeBox(c, c.Size, c.isTrigger, c.attachedRigidbody));
             var boxes3D = new List<Box>();
             foreach (var c in components.OfType<Collider>())
                 if (!c.destroyed && c.enabled && c.go.activeInHierarchy)
-                    boxes3D.Add(MakeBox(c, c.Center, c.Size, c.isTrigger, null));
+                    boxes3D.Add(MakeBox(c, c.Size, c.isTrigger, null));
             contacts2D = Contacts(boxes2D, contacts2D, true);
             contacts3D = Contacts(boxes3D, contacts3D, false);
         }
 
-        static Box MakeBox(Component c, Vector3 offset, Vector3 size, bool trigger, Rigidbody2D body)
+        static Box MakeBox(Component c, Vector3 size, bool trigger, Rigidbody2D body)
         {
             var scale = c.transform.lossyScale;
-            var center = (Vector2)c.transform.position + (Vector2)Vector3.Scale(offset, scale);
+            var center = (Vector2)c.transform.position;
             var half = new Vector2(Math.Abs(size.x * scale.x) / 2f, Math.Abs(size.y * scale.y) / 2f);
             return new Box { col = c, center = center, half = half, trigger = trigger, body = body };
         }
@@ -444,7 +444,7 @@ namespace UnityEngine
         static void Deliver(Component self, Component other, bool trigger, string message)
         {
             if (self.destroyed || !self.go.activeInHierarchy) return;
-            object arg = trigger ? other : new Collision2D((Collider2D)other, (Collider2D)self);
+            object arg = trigger ? other : new Collision2D((Collider2D)other);
             foreach (var c in self.go.comps.ToArray())
                 if (c is MonoBehaviour mb && !mb.destroyed && mb.go.activeInHierarchy) Call(mb, message, arg);
         }

@@ -14,23 +14,16 @@ namespace UnityEngine
         internal bool dontDestroy;   // root survives a level load
 
         public string tag { get; set; } = "Untagged";
-        public int layer { get; set; }
 
-        public GameObject() : this("New Game Object") { }
-        public GameObject(string name) : this(name, null) { }
-        public GameObject(string name, params Type[] components)
+        public GameObject(string name)
         {
             this.name = name;
-            bool rect = components != null && Array.IndexOf(components, typeof(RectTransform)) >= 0;
-            tr = rect ? new RectTransform() : new Transform();
+            tr = new Transform();
             tr.go = this;
             comps.Add(tr);
             Engine.objects.Add(this);
             Engine.components.Add(tr);
             Engine.Refresh(this);
-            if (components != null)
-                foreach (var t in components)
-                    if (t != typeof(Transform) && t != typeof(RectTransform)) AddComponent(t);
         }
         internal GameObject(bool bare) { }   // for clones: no transform, not registered
 
@@ -57,18 +50,16 @@ namespace UnityEngine
             Engine.Refresh(this);
         }
 
-        public bool CompareTag(string t) => tag == t;
-
-        public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
-        public Component AddComponent(Type type)
+        public T AddComponent<T>() where T : Component
         {
-            if (type == typeof(Transform)) return tr;
+            var type = typeof(T);
+            if (type == typeof(Transform)) return (T)(Component)tr;
             if (type == typeof(RectTransform))
             {
                 if (!(tr is RectTransform)) ReplaceTransform();
-                return tr;
+                return (T)(Component)tr;
             }
-            var c = (Component)Activator.CreateInstance(type);
+            var c = (T)Activator.CreateInstance(type);
             c.go = this;
             comps.Add(c);
             Engine.components.Add(c);
@@ -96,28 +87,14 @@ namespace UnityEngine
                 if (c is T t && !c.destroyed) return t;
             return default;
         }
-        public Component GetComponent(Type type)
+        public T GetComponentInChildren<T>()
         {
-            foreach (var c in comps)
-                if (!c.destroyed && type.IsInstanceOfType(c)) return c;
-            return null;
-        }
-        public T[] GetComponents<T>()
-        {
-            var list = new List<T>();
-            foreach (var c in comps)
-                if (c is T t && !c.destroyed) list.Add(t);
-            return list.ToArray();
-        }
-        public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
-        public T GetComponentInChildren<T>(bool includeInactive)
-        {
-            if (!includeInactive && !activeInHierarchy) return default;
+            if (!activeInHierarchy) return default;
             var own = GetComponent<T>();
             if (own != null) return own;
             foreach (var ch in tr.children.ToArray())
             {
-                var found = ch.go.GetComponentInChildren<T>(includeInactive);
+                var found = ch.go.GetComponentInChildren<T>();
                 if (found != null) return found;
             }
             return default;
@@ -146,12 +123,6 @@ namespace UnityEngine
             foreach (var g in Engine.objects)
                 if (!g.destroyed && g.tag == tag && g.activeInHierarchy) list.Add(g);
             return list.ToArray();
-        }
-
-        public static GameObject FindWithTag(string tag)
-        {
-            var all = FindGameObjectsWithTag(tag);
-            return all.Length > 0 ? all[0] : null;
         }
     }
 }

@@ -38,22 +38,13 @@ namespace UnityEngine
 
         public static void Run(float seconds)
         {
-            int frames = System.Math.Max(1, Mathf.RoundToInt(seconds * 60f));
+            int frames = System.Math.Max(1, (int)System.Math.Round(seconds * 60f, System.MidpointRounding.ToEven));
             for (int i = 0; i < frames; i++) Engine.Frame();
         }
 
         // The key goes down (or up) at the start of the next frame.
         public static void Press(KeyCode key) => Input.Queue(key, true);
         public static void Release(KeyCode key) => Input.Queue(key, false);
-        public static void Tap(KeyCode key)
-        {
-            Press(key);
-            Frame();
-            Release(key);
-            Frame();
-        }
-
-        public static void Seed(int seed) => Random.rng = new System.Random(seed);
 
         // Takes a root object out of the scene to serve as a prefab for Instantiate: it is not found,
         // gets no messages, and its clones are ordinary scene objects. Returns the object.

@@ -3,32 +3,28 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    // Keys are fed by the host (Host.Press / Release / Tap); they change at the start of a frame.
+    // Keys are fed by the host (Host.Press / Release); they change at the start of a frame.
     public static class Input
     {
         static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
         static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
-        static readonly HashSet<KeyCode> up = new HashSet<KeyCode>();
         static readonly List<(KeyCode key, bool press)> queued = new List<(KeyCode, bool)>();
 
         internal static void Queue(KeyCode key, bool press) => queued.Add((key, press));
         internal static void BeginFrame()
         {
-            down.Clear(); up.Clear();
+            down.Clear();
             foreach (var (key, press) in queued)
             {
                 if (press) { if (held.Add(key)) down.Add(key); }
-                else if (held.Remove(key)) up.Add(key);
+                else held.Remove(key);
             }
             queued.Clear();
         }
-        internal static void Clear() { held.Clear(); down.Clear(); up.Clear(); queued.Clear(); }
+        internal static void Clear() { held.Clear(); down.Clear(); queued.Clear(); }
 
         public static bool GetKey(KeyCode key) => held.Contains(key);
         public static bool GetKeyDown(KeyCode key) => down.Contains(key);
-        public static bool GetKeyUp(KeyCode key) => up.Contains(key);
-        public static bool anyKey => held.Count > 0;
-        public static bool anyKeyDown => down.Count > 0;
 
         public static float GetAxisRaw(string axis)
         {
@@ -39,7 +35,6 @@ namespace UnityEngine
                 default: throw new System.ArgumentException("Input Axis " + axis + " is not setup.");
             }
         }
-        public static float GetAxis(string axis) => GetAxisRaw(axis);
         static float Axis(KeyCode a, KeyCode b) => held.Contains(a) || held.Contains(b) ? 1f : 0f;
     }
 

@@ -12,7 +12,6 @@ namespace UnityEngine
         string objectName = "";
 
         public virtual string name { get => objectName; set => objectName = value; }
-        public int GetInstanceID() => instanceId;
 
         internal static bool IsNull(Object o) => ReferenceEquals(o, null) || o.destroyed;
 
@@ -46,14 +45,12 @@ namespace UnityEngine
         }
 
         public static T Instantiate<T>(T original) where T : Object => (T)Engine.Clone(original);
-        public static Object Instantiate(Object original) => Engine.Clone(original);
 
         public static T FindObjectOfType<T>() where T : Object
         {
             foreach (var o in FindAll<T>()) return o;
             return null;
         }
-        public static T[] FindObjectsOfType<T>() where T : Object => new List<T>(FindAll<T>()).ToArray();
 
         static IEnumerable<T> FindAll<T>() where T : Object
         {

@@ -1,12 +1,11 @@
 // Stand-in for the Unity engine (UnityEngine): not Unity's code, only what the game's scripts use.
 namespace UnityEngine
 {
-    // Colliders are axis-aligned boxes: center = transform.position + offset * lossyScale,
+    // Colliders are axis-aligned boxes: center = transform.position,
     // half size = |size * lossyScale| / 2 (x and y only; rotation is ignored).
     public class Collider2D : Behaviour
     {
         public bool isTrigger { get; set; }
-        public Vector2 offset { get; set; }
         public Rigidbody2D attachedRigidbody => GetComponentInParent<Rigidbody2D>();
         internal virtual Vector2 Size => Vector2.zero;
     }
@@ -21,15 +20,12 @@ namespace UnityEngine
     {
         public bool enabled { get; set; } = true;
         public bool isTrigger { get; set; }
-        internal virtual Vector3 Center => Vector3.zero;
         internal virtual Vector3 Size => Vector3.zero;
     }
 
     public class BoxCollider : Collider
     {
         public Vector3 size { get; set; } = Vector3.one;
-        public Vector3 center { get; set; }
-        internal override Vector3 Center => center;
         internal override Vector3 Size => size;
     }
 
@@ -39,8 +35,6 @@ namespace UnityEngine
         internal bool hasTarget;
         internal Vector2 target;
 
-        public bool isKinematic { get; set; }
-        public float gravityScale { get; set; } = 1f;
         public Vector2 position { get => transform.position; set { var z = transform.position.z; transform.position = new Vector3(value.x, value.y, z); } }
         public void MovePosition(Vector2 position) { target = position; hasTarget = true; }
         internal override void ResetClone() => hasTarget = false;
@@ -48,11 +42,8 @@ namespace UnityEngine
 
     public class Collision2D
     {
-        internal Collision2D(Collider2D other, Collider2D self) { collider = other; otherCollider = self; }
+        internal Collision2D(Collider2D other) { collider = other; }
         public Collider2D collider { get; }
-        public Collider2D otherCollider { get; }
         public GameObject gameObject => collider.gameObject;
-        public Transform transform => collider.transform;
-        public Rigidbody2D rigidbody => collider.attachedRigidbody;
     }
 }
