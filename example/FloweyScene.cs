@@ -1,5 +1,4 @@
 // The host's part: the "Flowey" scene, where FloweyControl talks and then loads "CreditsG".
-using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -7,11 +6,7 @@ public static partial class Scenes
 {
     static void BuildFlowey()
     {
-        SaveLoad saveLoad = BuildSaveLoad().GetComponent<SaveLoad>();
-        // Started straight at this level: the save that is there
-        string save = Application.persistentDataPath + "/playerInfo.dat";
-        if (saveLoad.lastCheck == null && File.Exists(save) && new FileInfo(save).Length > 0) saveLoad.Load();
-
+        SaveLoadOfLevel();
         GameObject canvas = UI("Canvas");
         Txt("quit_text", canvas);
         GameObject flowey = UI("Flowey", canvas);

@@ -6,10 +6,9 @@ public static partial class Scenes
 {
     static void BuildOverworld(string level)
     {
-        GameObject saveLoad = BuildSaveLoad();
-        // Started straight at a level: the save that is there (the default one when there is none)
-        if (!System.IO.File.Exists(Application.persistentDataPath + "/playerInfo.dat")) saveLoad.GetComponent<SaveLoad>().Save();
-        else if (saveLoad.GetComponent<SaveLoad>().lastCheck == null) saveLoad.GetComponent<SaveLoad>().Load();
+        SaveLoad saveLoad = SaveLoadOfLevel();
+        // with no save there, the default one, as a new game writes it
+        if (!System.IO.File.Exists(Application.persistentDataPath + "/playerInfo.dat")) saveLoad.Save();
 
         BuildCamera();
         GameObject canvas = BuildCanvas();

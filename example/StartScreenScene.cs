@@ -17,6 +17,15 @@ public static partial class Scenes
         return saveLoad;
     }
 
+    // The SaveLoad of a level started straight (not through the title): with the save that is there, if any
+    static SaveLoad SaveLoadOfLevel()
+    {
+        SaveLoad saveLoad = BuildSaveLoad().GetComponent<SaveLoad>();
+        string save = Application.persistentDataPath + "/playerInfo.dat";
+        if (saveLoad.lastCheck == null && System.IO.File.Exists(save) && new System.IO.FileInfo(save).Length > 0) saveLoad.Load();
+        return saveLoad;
+    }
+
     static void BuildStartScreen()
     {
         BuildSaveLoad();
