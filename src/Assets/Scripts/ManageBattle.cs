@@ -49,15 +49,8 @@ public class ManageBattle : MonoBehaviour
         InteractNPC npc = Enemy.GetComponent<InteractNPC>();
 
         //attack as the STAT screen shows it: the level's plus the weapon's
-        int weaponATK = 0;
-        for (int i = 0; i < data.ItemName.Length; i++)
-        {
-            if (data.ItemName[i] == player.Weapon)
-            {
-                weaponATK = data.ItemAtk[i];
-            }
-        }
-        int damage = data.LevelAtk[player.LVL] - 10 + weaponATK - npc.Def;
+        int weapon = ItemNumber(data, player.Weapon);
+        int damage = data.LevelAtk[player.LVL] - 10 + (weapon < 0 ? 0 : data.ItemAtk[weapon]) - npc.Def;
         if (damage < 1)
         {
             damage = 1;
@@ -136,14 +129,8 @@ public class ManageBattle : MonoBehaviour
 
         ManagePlayer player = GameObject.Find("Player").GetComponent<ManagePlayer>();
         ItemData data = player.GetComponent<ItemData>();
-        int heal = 0;
-        for (int i = 0; i < data.ItemName.Length; i++)
-        {
-            if (data.ItemName[i] == item)
-            {
-                heal = data.ItemHeal[i];
-            }
-        }
+        int number = ItemNumber(data, item);
+        int heal = number < 0 ? 0 : data.ItemHeal[number];
         Health += heal;
         if (Health > player.playerMaxHealth)
         {
@@ -199,15 +186,8 @@ public class ManageBattle : MonoBehaviour
         ItemData data = player.GetComponent<ItemData>();
 
         //defense as the STAT screen shows it: the level's plus the armor's
-        int armorDEF = 0;
-        for (int i = 0; i < data.ItemName.Length; i++)
-        {
-            if (data.ItemName[i] == player.Armor)
-            {
-                armorDEF = data.ItemDef[i];
-            }
-        }
-        int damage = Enemy.GetComponent<InteractNPC>().AttackDamage[attack] - (data.LevelDef[player.LVL] - 10 + armorDEF);
+        int armor = ItemNumber(data, player.Armor);
+        int damage = Enemy.GetComponent<InteractNPC>().AttackDamage[attack] - (data.LevelDef[player.LVL] - 10 + (armor < 0 ? 0 : data.ItemDef[armor]));
         if (damage < 1)
         {
             damage = 1;
@@ -282,6 +262,11 @@ public class ManageBattle : MonoBehaviour
         player.canInven = true;
         GameObject.Find("Music").GetComponent<MusicControl>().startTrack(player.currentAreaMusic);
         gameObject.SetActive(false);
+    }
+
+    int ItemNumber(ItemData data, string item) //the item's place in ItemData, -1 when not there
+    {
+        return System.Array.LastIndexOf(data.ItemName, item);
     }
 
     void ShowOptions(int child) //an options list in place of the battle text
