@@ -56,13 +56,17 @@ public class StartScreenTests
         Game.Wait(0.1f);
         Assert.Equal("Snowdin", Application.loadedLevelName);
 
-        string dir = Saves.StartWith("Start_Screen", s => { });
+        string dir = Saves.StartWith("Start_Screen", s => { s.currentRoom = "r_003"; s.certainObjects[0] = "r_010 Monster"; });
         Game.Tap(KeyCode.Z);
         Game.Tap(KeyCode.RightArrow);
         Assert.True(GameObject.Find("continuegame_screen").GetComponent<ContinueScreen>().isSecondToggle);
         Game.Tap(KeyCode.Z);
         Assert.False(File.Exists(dir + "/playerInfo.dat"));
         Assert.True(Shown("newgame_screen") && !Shown("continuegame_screen"));
+        Game.Tap(KeyCode.Z);                                          // the new game: none of the old game's records
+        Game.Wait(8);
+        Assert.All(Game.Find<ManagePlayer>("Player").certainOnceOnlyObjects, o => Assert.Equal("-", o));
+        Assert.True(Shown("candy"));
         Assert.Empty(Host.Errors);
     }
 

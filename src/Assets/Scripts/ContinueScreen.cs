@@ -40,7 +40,11 @@ public class ContinueScreen : MonoBehaviour
             }
             else
             {
-                GameObject.Find("SaveLoad").GetComponent<SaveLoad>().Delete();
+                SaveLoad saveLoad = GameObject.Find("SaveLoad").GetComponent<SaveLoad>();
+                saveLoad.Delete();
+                //a fresh start: no once-only records of the old game
+                System.Array.Fill(saveLoad.checkList, "-");
+                System.Array.Fill(saveLoad.certainObjects, "-");
                 GameObject.Find("Canvas").transform.GetChild(2).gameObject.SetActive(true);
                 gameObject.SetActive(false);
             }
