@@ -387,7 +387,7 @@ namespace UnityEngine
                 if (!rb.destroyed && rb.hasTarget)
                 {
                     rb.hasTarget = false;
-                    if (rb.go.activeInHierarchy) rb.position = rb.target;
+                    if (rb.go.activeInHierarchy) rb.position = Unblocked(rb, rb.target);
                 }
 
             var boxes2D = new List<Box>();
@@ -401,6 +401,36 @@ namespace UnityEngine
             contacts2D = Contacts(boxes2D, contacts2D, true);
             contacts3D = Contacts(boxes3D, contacts3D, false);
         }
+
+        // As Unity's physics: the body's solid boxes do not move into another object's solid box;
+        // each axis stops at the contact, so the body still slides along a wall on the free axis.
+        static Vector2 Unblocked(Rigidbody2D rb, Vector2 target)
+        {
+            var own = new List<Box>();
+            var solids = new List<Box>();
+            foreach (var c in components.OfType<Collider2D>())
+                if (!c.destroyed && c.enabledField && !c.isTrigger && c.go.activeInHierarchy)
+                    (c.attachedRigidbody == (object)rb ? own : solids).Add(MakeBox(c, c.Size, false, null));
+            Vector2 from = rb.position, at = from;
+            for (int axis = 0; axis < 2; axis++)
+            {
+                float move = axis == 0 ? target.x - from.x : target.y - from.y;
+                foreach (var b in own)
+                    foreach (var s in solids)
+                    {
+                        var c = new Vector2(b.center.x + at.x - from.x, b.center.y + at.y - from.y);
+                        float gapX = Math.Abs(c.x - s.center.x) - b.half.x - s.half.x;
+                        float gapY = Math.Abs(c.y - s.center.y) - b.half.y - s.half.y;
+                        float gap = axis == 0 ? gapX : gapY, side = axis == 0 ? gapY : gapX;
+                        float toward = axis == 0 ? s.center.x - c.x : s.center.y - c.y;
+                        if (side < -Touch && gap >= -Touch && Math.Sign(toward) == Math.Sign(move) && Math.Abs(move) > gap)
+                            move = Math.Sign(move) * Math.Max(gap, 0);
+                    }
+                if (axis == 0) at.x += move; else at.y += move;
+            }
+            return at;
+        }
+        const float Touch = 1e-4f;   // solid boxes this close are in contact
 
         static Box MakeBox(Component c, Vector3 size, bool trigger, Rigidbody2D body)
         {
@@ -419,8 +449,9 @@ namespace UnityEngine
                     Box p = boxes[i], q = boxes[j];
                     if (p.col.go == (object)q.col.go) continue;
                     if (p.body != null && p.body == (object)q.body) continue;   // parts of one body
-                    if (Math.Abs(p.center.x - q.center.x) < p.half.x + q.half.x &&
-                        Math.Abs(p.center.y - q.center.y) < p.half.y + q.half.y)
+                    float touch = p.trigger || q.trigger ? 0 : Touch;
+                    if (Math.Abs(p.center.x - q.center.x) < p.half.x + q.half.x + touch &&
+                        Math.Abs(p.center.y - q.center.y) < p.half.y + q.half.y + touch)
                         now[new Pair(p.col, q.col)] = p.trigger || q.trigger;
                 }
             foreach (var kv in before)

@@ -29,7 +29,7 @@ namespace UnityEngine
         internal override Vector3 Size => size;
     }
 
-    // MovePosition sets where the next physics step puts the body. Nothing pushes bodies apart.
+    // MovePosition sets where the next physics step puts the body, stopped at solid colliders. Nothing pushes bodies apart.
     public class Rigidbody2D : Component
     {
         internal bool hasTarget;

@@ -40,8 +40,13 @@ public class OverworldTests
     {
         Game.Start("Ruins");
         Game.Wait(1);
-        Game.Hold(KeyCode.UpArrow, 0.3f);                              // into the wall above the start
+        Game.Hold(KeyCode.UpArrow, 0.6f);                              // into the wall above the start: it stops the player
         Assert.Equal((false, 1, 0), (Player.canU, Player.HVwall, Player.direction));
+        Assert.Equal(2.2f - 0.05f - 0.1f, At("Player").y, 3);
+        Host.Press(KeyCode.UpArrow);                                   // along it
+        Game.Hold(KeyCode.RightArrow, 0.2f);
+        Host.Release(KeyCode.UpArrow);
+        Assert.Equal(new Vector3(-1.892f + 12 / 60f / 1.0625f, 2.05f, 0), At("Player"), new Vector3Near());
         Game.Hold(KeyCode.DownArrow, 0.3f);                            // out of it
         Assert.True(Player.canU);
 
@@ -49,7 +54,7 @@ public class OverworldTests
         Host.Press(KeyCode.RightArrow);
         Game.Wait(0.5f);
         Vector3 p = At("Player");
-        Assert.InRange(p.x, -1.892f + 0.45f, -1.892f + 0.48f);
+        Assert.InRange(p.x, -1.704f + 0.45f, -1.704f + 0.48f);
         Assert.Equal(new Vector3(p.x + 0.171f, p.y + 0.145f, 0), At("Detection"), new Vector3Near());
         Assert.True(animator.GetBool("isMoving_right"));
         Assert.Equal((2, 1), (Player.direction, animator.GetInteger("PlayerDirection")));
