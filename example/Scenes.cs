@@ -57,10 +57,19 @@ public static partial class Scenes
         return b;
     }
 
-    // The level's name and every Text on screen that is not empty
+    // The level's name (with the player's place) and every Text on screen that is not empty
     public static string Screen()
     {
         System.Text.StringBuilder sb = new System.Text.StringBuilder("[" + Application.loadedLevelName + "]");
+        GameObject player = GameObject.Find("Player");
+        if (player != null)
+        {
+            // where the player is: the room, the player's and the camera's positions, the camera borders shown
+            sb.Append(" room " + player.GetComponent<ManagePlayer>().currentRoom + "  player " + (Vector2)player.transform.position
+                + "  camera " + (Vector2)GameObject.Find("Main Camera").transform.position + "  borders:");
+            foreach (string tag in new[] { "cLeft", "cRight", "cUp", "cDown" })
+                if (GameObject.FindGameObjectsWithTag(tag).Length > 0) sb.Append(" " + tag);
+        }
         foreach (GameObject o in Host.Objects)
         {
             Text t = o.GetComponent<Text>();
