@@ -23,8 +23,8 @@ public static partial class Scenes
         camera.tag = "MainCamera";
         camera.AddComponent<AudioSource>();
         camera.AddComponent<CameraControl>().sounds = new AudioClip[] { new AudioClip(), new AudioClip(), new AudioClip(), new AudioClip(), new AudioClip() };
-        Obj("left edge", camera, -1.2f, 0);                      // 0
-        Obj("right edge", camera, 1.274f, 0);                    // 1
+        Obj("left edge", camera, -1.201f, 0);                    // 0 (just past the clamps of ResetCamera, as the top and bottom edges)
+        Obj("right edge", camera, 1.275f, 0);                    // 1
         Border(camera, "cLeft", 0.5f, 0, 0.05f, 3f);             // 2
         Border(camera, "cRight", -1f, 0, 0.05f, 3f);             // 3
         Obj("black", camera).AddComponent<SpriteRenderer>().color = new Color(0, 0, 0, 0); // 4

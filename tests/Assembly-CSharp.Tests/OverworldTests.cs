@@ -80,6 +80,9 @@ public class OverworldTests
         Assert.Equal(("r_001", -1), (Player.currentRoom, Music.trackPlaying));
         Assert.Equal(new Vector3(3.3f, 1.62f, 0), At("Player"), new Vector3Near());
         Assert.Equal(new Vector3(3.725f - 1.274f, 1.94f, -2f), At("Main Camera"), new Vector3Near());
+        Assert.Single(GameObject.FindGameObjectsWithTag("cRight"));    // at the bar: walking left into its border, the camera follows again
+        Game.Hold(KeyCode.LeftArrow, 2.2f);
+        Assert.Equal(At("Player").x, At("Main Camera").x, 3);
 
         string dir = Game.Start("CreditsG");
         InR003(6.2f);
