@@ -82,6 +82,7 @@ public static partial class Scenes
         Txt("Save", saveBox, "Save");
         UI("canvas 10", canvas, false);                                                // 10
         UI("vhs box", canvas, false);                                                  // 11
+        Txt("fade dots", canvas);                                                      // 12: a long wait's dots
         npcText.AddComponent<ManageText>().Text_box = canvas.transform.GetChild(0).gameObject;
         return canvas;
     }
@@ -171,6 +172,14 @@ public static partial class Scenes
         InteractLoadZone next = LoadZone(rooms, "r_003 exit", 9.2f, 5.6f, "", -1);
         next.isNewWorldLoad = true;
         next.NewWorld = "Snowdin";
+        // r_003 and rh_005, a long wait (dots while the screen is black); rh_005 and rh_005a above it, a toggle zone between
+        GameObject far = Obj("r_003 <-> rh_005", rooms);
+        LoadZone(far, "r_003 long door", 9.6f, 6.2f, "rh_005", -1).isLongWait = true;
+        LoadZone(far, "rh_005 door", 10.5f, 2f, "r_003", -1);
+        InteractLoadZone toggle = LoadZone(rooms, "rh_005 stairs", 11.5f, 2.4f, "rh_005a", -1);
+        toggle.isLoadToggle = true;
+        toggle.NewWorld = "rh_005";
+        toggle.GetComponent<BoxCollider2D>().size = new Vector2(0.3f, 0.6f);
         GameObject wall = Obj("r_001 wall", rooms, -1.892f, 2.2f);
         wall.tag = "UDBarrier";
         Box(wall, 0.6f, 0.1f, false);

@@ -6,15 +6,14 @@ public static partial class Scenes
 {
     static void BuildRoomThings(GameObject rooms, GameObject canvas)
     {
-        // r_001, above the path (Z on them, facing up): sign, shop, save point, box, NPC, levers
+        // r_001, above the path (Z on them, facing up): sign, shop, box, NPC, levers (the sign and the bowl can be read again)
         Event sign = EventZone(rooms, "r_001 sign", -1.2f, 2.06f, 0, 0.1f);
         sign.text_Array = new[] { "* The Ruins.", "* Press [C] to open the menu." };
+        sign.isNoDelete = true;
         Event shop = EventZone(rooms, "r_010 Monster", -0.8f, 2.06f, 2, 0.1f);
         shop.text_Array = new[] { "* Take a candy?", "* You're carrying too much.", "* You took a candy." };
+        shop.isNoDelete = true;
         Obj("candy", rooms, -0.8f, 2.3f).AddComponent<SpriteRenderer>();
-        GameObject sparkle = Thing(rooms, "save point", -0.4f, 2.06f);
-        sparkle.AddComponent<SpriteRenderer>();
-        sparkle.AddComponent<InteractSparkle>().text = canvas.transform.GetChild(9).GetChild(1).gameObject;
         Thing(rooms, "box", 0f, 2.06f).tag = "Box";
         Thing(rooms, "r_001 froggit", 0.4f, 2.06f).AddComponent<InteractNPC>().Dialogue = "* Ribbit, ribbit. (Time to go, human.)";
         for (int i = 1; i <= 2; i++)
@@ -49,7 +48,11 @@ public static partial class Scenes
         sounds.AddComponent<AudioSource>();
         sounds.AddComponent<SoundZone>().sounds = Clips(4);
 
-        // r_003, down the path from its door: a cutscene, the monster zone; the Chara event up to the left
+        // r_003, down the path from its door: the save point to the right (Z on it, facing right; not in r_001,
+        // whose saves drop the once-only lists), a cutscene, the monster zone; the Chara event up to the left
+        GameObject sparkle = Thing(rooms, "save point", 9.45f, 9.25f);
+        sparkle.AddComponent<SpriteRenderer>();
+        sparkle.AddComponent<InteractSparkle>().text = canvas.transform.GetChild(9).GetChild(1).gameObject;
         Event cutscene = EventZone(rooms, "r_003 cutscene", 9.2f, 8.6f, 12, 0.4f);
         cutscene.text_Array = new[] { "* (The air is cold.)#1f @0.05fSomething watches...", "* %redfDon't%whitef look back." };
         GameObject zone = Thing(rooms, "r_003 monster zone", 9.2f, 7.5f);

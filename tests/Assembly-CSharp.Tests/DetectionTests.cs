@@ -38,17 +38,16 @@ public class DetectionTests
     }
 
     [Fact]
-    public void J11_SavePointHealsSavesAndTheNextZClosesIt()
+    public void J11_SavePointHealsSavesKeepsTheOnceOnlyListAndTheNextZClosesIt()
     {
-        Game.Start("Ruins");
+        Saves.StartIn("r_003", 9.2f, 9.1f, s => s.certainObjects[0] = "ruins_puzzle_01");
         Game.Wait(1);
         Player.playerHealth = 5;                                      // hurt, and richer than the save
         Player.Gold = 9;
-        FaceUpAt(-0.4f);
-        Game.Tap(KeyCode.Z);
+        Game.Tap(KeyCode.RightArrow, KeyCode.Z);                      // facing the save point
         Assert.Equal(20, Player.playerHealth);
         SaveLoad save = Saves.Read();
-        Assert.Equal((20, 9, -0.4f), (save.pHP, save.Gold, save.checkCoordsx));
+        Assert.Equal((20, 9, 9.45f, "r_003"), (save.pHP, save.Gold, save.checkCoordsx, save.currentRoom));
         Assert.True(Canvas(9).activeSelf);
         Assert.StartsWith("CHARA LVL1 ", Canvas(9).transform.GetChild(1).GetComponent<Text>().text);
         Assert.EndsWith("m Ruins", Canvas(9).transform.GetChild(1).GetComponent<Text>().text);
@@ -56,6 +55,12 @@ public class DetectionTests
         Game.Tap(KeyCode.Z);
         Assert.False(Canvas(9).activeSelf);
         Assert.True(Player.canMove && !Detection.textRunning);
+
+        Program.Start("Start_Screen");                                // continue: the solved puzzle is still solved
+        Game.Tap(KeyCode.Z, KeyCode.Z);
+        Game.Wait(1);
+        Assert.Equal((9, new Vector3(9.45f, 9.25f, 0)), (Player.Gold, Player.transform.position));
+        Assert.Equal("ruins_puzzle_01", Player.certainOnceOnlyObjects[0]);
         Assert.Empty(Host.Errors);
     }
 
@@ -92,8 +97,11 @@ public class DetectionTests
         Assert.Single(Player.certainOnceOnlyObjects, "r_010 Monster");
         Assert.False(GameObject.Find("candy"));
 
-        Game.Tap(KeyCode.Z);                                          // done already: nothing, and Z is not locked
+        Game.Tap(KeyCode.Z);                                          // the emptied bowl: its line 2, no second candy
         Game.Wait(1);
+        Assert.Equal((true, "* You took a candy."), (Canvas(2).activeSelf, Said));
+        Game.Tap(KeyCode.Z);
+        Game.Wait(0.2f);
         Assert.Equal("--", Player.Inventory[1]);
         Assert.True(Player.canMove && Detection.zCanPress && !Detection.textRunning);
 

@@ -84,7 +84,18 @@ public class OverworldTests
         Game.Hold(KeyCode.LeftArrow, 2.2f);
         Assert.Equal(At("Player").x, At("Main Camera").x, 3);
 
-        string dir = Game.Start("CreditsG");
+        InR003(6.2f);                                                  // the long-wait door to rh_005: dots while it is black
+        Game.Hold(KeyCode.RightArrow, 0.3f);
+        Game.Wait(0.7f);
+        Assert.Equal(".", Shown("fade dots"));
+        Game.Wait(1.5f);
+        Assert.Equal(("rh_005", ""), (Player.currentRoom, Shown("fade dots")));
+        Game.Hold(KeyCode.RightArrow, 1.1f);                           // up through the toggle zone into rh_005a, then down again
+        Game.Hold(KeyCode.UpArrow, 0.5f);
+        Assert.Equal(("rh_005a", 4.13f), (Player.currentRoom, At("Main Camera").y));
+        Game.Hold(KeyCode.DownArrow, 0.3f);
+        Assert.Equal(("rh_005", 1.82f), (Player.currentRoom, At("Main Camera").y));
+
         InR003(6.2f);
         Game.Hold(KeyCode.DownArrow, 0.6f);                            // into the new-world exit
         Game.Wait(1);
