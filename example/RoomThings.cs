@@ -60,16 +60,18 @@ public static partial class Scenes
         BuildMonster(zone, "Moldsmal", "moldsmal");
         BuildMonster(zone, "Froggit", "froggit");
         Event chara = EventZone(rooms, "r_004 Chara", 8f, 12.6f, 49, 0.4f);
-        chara.text_Array = new string[20];
-        for (int i = 0; i < 20; i++) chara.text_Array[i] = "* ...";
-        GameObject charaSprite = Obj("Chara", chara.gameObject, 0, 0.4f, false);
+        chara.text_Array = new string[102];                           // lines 0-60, or up to 101 by completeRoutes
+        for (int i = 0; i < 102; i++) chara.text_Array[i] = "* ...";
+        GameObject charaSprite = Obj("Chara", chara.gameObject, 0, 1f, false);   // walks down as far as the player walks up
         charaSprite.AddComponent<SpriteRenderer>();
         charaSprite.AddComponent<Animator>();
         charaSprite.AddComponent<CharaMove>();
+        Obj("r_004 dark", chara.gameObject, 0, 0, false).AddComponent<SpriteRenderer>();      // children 1 and 2: shown before the level loads
+        Obj("r_004 Chara close", chara.gameObject, 0, 0, false).AddComponent<SpriteRenderer>();
 
-        // Toriel's fireball end (animationDetection) and an animated enemy, away from the path
-        Obj("EventZone (Toriel)", rooms, -20f, 0).AddComponent<Event>().EventNumber = 9;
-        Thing(rooms, "fireball end", -20f, 1f).AddComponent<animationDetection>();
+        BuildToriel(rooms);
+
+        // an animated enemy, away from the path
         GameObject enemy = UI("dummy enemy", rooms);
         enemy.AddComponent<Image>();
         enemy.AddComponent<AnimateEnemy>().sprites = new[] { new Sprite(), new Sprite(), new Sprite(), new Sprite() };

@@ -156,6 +156,12 @@ public class OverworldTests
         Assert.True(Player.canMove);
         Assert.Contains("r_003 cutscene", Player.checkpointList);
         Assert.Empty(Host.Errors);
+
+        InR003(12.3f, s => s.checkCoordsx = 8f);                       // below "r_004 Chara" (event 49)
+        Game.Hold(KeyCode.UpArrow, 3);
+        for (int i = 0; i < 600 && Application.loadedLevelName == "Ruins"; i++) Game.Tap(KeyCode.Z);   // its 61 lines
+        Assert.Equal("Flowey", Application.loadedLevelName);
+        Assert.Empty(Host.Errors);
     }
 
     [Fact]

@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class WorldTests
@@ -69,7 +70,7 @@ public class WorldTests
     }
 
     [Fact]
-    public void J24_WaterSplashesSoundZonePlaysAndCharaWalksUntilThePlayerArrives()
+    public void J24_WaterSplashesSoundZonePlaysFireballEndsItsWaitAndCharaWalksUntilThePlayerArrives()
     {
         Game.Start("Ruins");
         Game.Wait(1);
@@ -79,6 +80,22 @@ public class WorldTests
         Game.Hold(KeyCode.RightArrow, 0.4f);                           // out of it, into the sound zone at x 2.6
         Assert.False(splash.activeSelf);
         Assert.True(GameObject.Find("sound zone").GetComponent<AudioSource>().isPlaying);
+
+        Game.Start("Ruins");
+        Game.Wait(1);
+        Game.Hold(KeyCode.RightArrow, 1.6f);
+        Game.Hold(KeyCode.DownArrow, 0.4f);                            // into event 9, below the path at x -0.4
+        Event toriel = GameObject.Find("EventZone (Toriel)").GetComponent<Event>();
+        while (toriel.text.GetComponent<Text>().text != "* (line 12)") { Game.Tap(KeyCode.Z); Game.Wait(0.4f); }
+        Host.Press(KeyCode.Z);                                         // Z up before the box hides: still down there, it stays
+        while (!toriel.canContinue) Host.Frame();                      // in the hidden text, whose next line then can't start
+        Host.Release(KeyCode.Z);
+        Game.Wait(6.5f);                                               // the fireball on animationDetection: no Z for lines 13-21
+        Assert.Null(GameObject.Find("text"));
+        for (int i = 0; i < 300 && toriel != null; i++) Game.Tap(KeyCode.Z);
+        Assert.Null(GameObject.Find("EventZone (Toriel)"));            // played to its end
+        Assert.True(Player.GetComponent<ManagePlayer>().canMove);
+        Assert.Empty(Host.Errors);
 
         Saves.StartIn("r_003", 8f, 12.3f);
         Game.Wait(1);
@@ -92,6 +109,7 @@ public class WorldTests
         for (int frame = 0; frame < 600 && Player.position.y < 12.81453f; frame++) Host.Frame();
         Host.Frame();
         y = chara.position.y;
+        Assert.True(y - Player.position.y > 0.3f);                     // stopped above the player
         Host.Run(1);
         Host.Release(KeyCode.UpArrow);
         Assert.False(chara.GetComponent<CharaMove>().enabled || chara.GetComponent<Animator>().GetBool("isMoving_down"));
