@@ -65,7 +65,7 @@ public class BattleTests
     [Fact]
     public void J17_ActUntilSpareItemsAndFlee()
     {
-        ManagePlayer player = StartInR003(7.5f, s => s.Inventory[0] = "Monster Candy");
+        ManagePlayer player = StartInR003(7.5f, s => { s.Inventory[0] = "Monster Candy"; s.Inventory[2] = "Toy Knife"; });
         Game.Wait(5);
         Game.Tap(KeyCode.LeftArrow, KeyCode.Z, KeyCode.Z);           // MERCY, Spare before any act
         Assert.Equal("* Whimsun doesn't want to be spared.", Line());
@@ -88,6 +88,8 @@ public class BattleTests
         Assert.Equal((5, false), (Battle().Health, Battle().actionInProgress));
         Choose(KeyCode.UpArrow, KeyCode.Z);                          // slot 1: the candy heals 10
         Assert.Equal((15, 15, "--"), (Battle().Health, player.playerHealth, player.Inventory[0]));
+        Choose(KeyCode.Z, KeyCode.DownArrow, KeyCode.DownArrow, KeyCode.Z);  // slot 3: the knife swaps with the Stick
+        Assert.Equal(("Toy Knife", "Stick"), (player.Weapon, player.Inventory[2]));
         Game.Tap(KeyCode.RightArrow, KeyCode.Z, KeyCode.DownArrow, KeyCode.Z);  // MERCY, Flee
         Game.Wait(2);
         Assert.False(InBattle());
@@ -116,6 +118,10 @@ public class BattleTests
         Game.Hold(KeyCode.LeftArrow, 1);
         Assert.InRange(heart.localPosition.x, borders[3] - 4, borders[3]);
         Assert.Equal((17, 17), (Battle().Health, player.playerHealth));   // one hit of AttackDamage 3
+        Game.Hold(KeyCode.RightArrow, 0.5f);                         // back into the bar, resting there
+        Game.Hold(KeyCode.DownArrow, 0.1f);
+        Game.Wait(3);
+        Assert.Equal((false, 11), (Battle().actionInProgress, Battle().Health));   // the turn still ends
         Assert.Empty(Host.Errors);
 
         player = StartInR003(7.5f, s => s.isChallenge = true);       // challenge mode: the menu hits too

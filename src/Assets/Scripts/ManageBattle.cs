@@ -130,15 +130,34 @@ public class ManageBattle : MonoBehaviour
         ManagePlayer player = GameObject.Find("Player").GetComponent<ManagePlayer>();
         ItemData data = player.GetComponent<ItemData>();
         int number = ItemNumber(data, item);
-        int heal = number < 0 ? 0 : data.ItemHeal[number];
-        Health += heal;
-        if (Health > player.playerMaxHealth)
+        int type = number < 0 ? -1 : data.ItemType[number];
+        string line = "* You used the " + item + ".";
+
+        //as the menu uses it (ManagePlayer.getItemType): a weapon or armor swaps, a healing item heals
+        if (type == 0)
         {
-            Health = player.playerMaxHealth;
+            player.Inventory[slot] = player.Weapon;
+            player.Weapon = item;
+            line = "* You equipped the " + item + ".";
         }
-        player.playerHealth = Health;
-        player.Inventory[slot] = "--";
-        ShowText("* You used the " + item + ". You recovered " + heal + " HP!");
+        if (type == 1)
+        {
+            player.Inventory[slot] = player.Armor;
+            player.Armor = item;
+            line = "* You equipped the " + item + ".";
+        }
+        if (type == 2)
+        {
+            Health += data.ItemHeal[number];
+            if (Health > player.playerMaxHealth)
+            {
+                Health = player.playerMaxHealth;
+            }
+            player.playerHealth = Health;
+            player.Inventory[slot] = "--";
+            line += " You recovered " + data.ItemHeal[number] + " HP!";
+        }
+        ShowText(line);
         StartCoroutine(EnemyTurn());
     }
 
@@ -234,13 +253,13 @@ public class ManageBattle : MonoBehaviour
         GameObject attackObject = Instantiate(npc.Attacks[attack]);
         attackObject.transform.SetParent(transform.GetChild(9), false);
         yield return new WaitForSeconds(4f);
+        Destroy(attackObject);
 
         //let the soul finish blinking from a hit
         while (!transform.GetChild(10).GetComponent<ManagePlayerHeart>().canHit)
         {
             yield return null;
         }
-        Destroy(attackObject);
         transform.GetChild(8).gameObject.SetActive(false);
         transform.GetChild(10).gameObject.SetActive(false);
         ShowText(npc.Battle_Dialogue[Random.Range(0, npc.Battle_Dialogue.Length)]);
