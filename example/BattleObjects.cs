@@ -60,6 +60,9 @@ public static partial class Scenes
         defendBox.AddComponent<Image>().sprite = new Sprite();
         defendBox.AddComponent<Defend_Box_Stats>();
         for (int i = 0; i < 5; i++) UI("box extra " + i, defendBox, false).AddComponent<Image>();
+        GameObject greenBar = UI("green_bar", defendBox);                              // the green soul's shield left
+        greenBar.AddComponent<Image>().sprite = new Sprite();
+        greenBar.AddComponent<AudioSource>();
 
         UI("Defend_Objects", battle);                                                  // 9
 
@@ -73,6 +76,12 @@ public static partial class Scenes
         ManagePlayerHeart manageHeart = heart.AddComponent<ManagePlayerHeart>();
         manageHeart.heartSprites = Textures(7);
         manageHeart.gameOver_Objects = BuildGameOverObjects();
+        // the yellow soul's shot (tag "bullet": it does not hit the soul)
+        GameObject shoot = Host.Prefab(UI("shoot"));
+        shoot.tag = "bullet";
+        shoot.AddComponent<Image>().sprite = new Sprite();
+        shoot.AddComponent<BoxCollider>().isTrigger = true;
+        manageHeart.shoot = shoot.transform;
         return battle;
     }
 
@@ -125,6 +134,28 @@ public static partial class Scenes
         npc.Attacks = new[] { Attack("bone_top", 9, 70), Attack("bone_bottom", 8, -110) };
         npc.AttackDamage = new[] { 3, 4 };
         return monster;
+    }
+
+    // A monster's attacks that set the soul's modes, taken in turn: 7 blue, 16 green, 19 yellow, 45 purple
+    // (each also a bar at the top, as Whimsun's bone_top)
+    public static void GiveModeAttacks(GameObject monster)
+    {
+        InteractNPC npc = monster.GetComponent<InteractNPC>();
+        npc.Attacks = new[] { Attack("blue_attack", 7, 70), Attack("green_attack", 16, 70), Attack("yellow_attack", 19, 70), Attack("purple_attack", 45, 70) };
+        npc.AttackDamage = new[] { 3, 3, 3, 3 };
+        npc.Attacks[0].GetComponent<ScriptedAttack>().sprites = Textures(2);           // the blue soul, then red
+        // 16's five children: child 1 blinks, child 4's Animator starts at the end
+        for (int i = 0; i < 5; i++) UI("arrow " + i, npc.Attacks[1]).AddComponent<Image>().sprite = new Sprite();
+        npc.Attacks[1].transform.GetChild(4).gameObject.AddComponent<Animator>().enabled = false;
+        Transform[] lanes = new Transform[5];                                          // 45's prefabs, one put in the attack each 0.75 s
+        for (int i = 0; i < 5; i++)
+        {
+            GameObject lane = Host.Prefab(UI("07_09_0" + (i + 1)));
+            lane.AddComponent<Image>().sprite = new Sprite();
+            lane.AddComponent<Animator>();
+            lanes[i] = lane.transform;
+        }
+        npc.Attacks[3].GetComponent<ScriptedAttack>().prefabs = lanes;
     }
 
     // An attack prefab (ManageBattle puts its clone under Defend_Objects): a bar across the Defend_Box

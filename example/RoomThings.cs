@@ -57,7 +57,7 @@ public static partial class Scenes
         zone.tag = "MonsterZone";
         zone.AddComponent<MonsterZone>().maxMonsters = 3;
         BuildMonster(zone, "Whimsun", "whimsun");
-        BuildMonster(zone, "Moldsmal", "moldsmal");
+        GiveModeAttacks(BuildMonster(zone, "Moldsmal", "moldsmal"));
         BuildMonster(zone, "Froggit", "froggit");
         Event chara = EventZone(rooms, "r_004 Chara", 8f, 12.6f, 49, 0.4f);
         chara.text_Array = new string[20];

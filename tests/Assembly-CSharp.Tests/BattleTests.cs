@@ -124,6 +124,32 @@ public class BattleTests
         Assert.Equal((false, 11), (Battle().actionInProgress, Battle().Health));   // the turn still ends
         Assert.Empty(Host.Errors);
 
+        StartInR003(7.5f, s => s.Kills = 1);                         // Moldsmal: blue, green, yellow, purple in turn
+        Game.Wait(5);
+        Game.Tap(KeyCode.RightArrow, KeyCode.Z, KeyCode.Z);          // ACT, Check
+        Game.Wait(2.5f);
+        heart = Game.Find<Transform>("PlayerHeart");
+        borders = Game.Find<Defend_Box_Stats>("Defend_Box").borders;
+        Assert.InRange(heart.localPosition.y, borders[2] - 4, borders[2] + 1);   // blue: on the floor
+        Game.Hold(KeyCode.UpArrow, 0.3f);
+        Assert.True(heart.localPosition.y > borders[2] + 20);
+        Game.Wait(3.2f);
+        Game.Tap(KeyCode.Z, KeyCode.Z);
+        Game.Wait(2);
+        Game.Hold(KeyCode.Space, 1);                                 // green: the shield uses up green_bar
+        Assert.True(Game.Find<RectTransform>("green_bar").localScale.y < 3);
+        Game.Wait(3.5f);
+        Game.Tap(KeyCode.Z, KeyCode.Z);
+        Game.Wait(2);
+        Game.Tap(KeyCode.Z);                                         // yellow: a shot
+        Assert.Equal("Defend_Objects", GameObject.Find("shoot(Used)").transform.parent.name);
+        Game.Wait(3.5f);
+        Game.Tap(KeyCode.Z, KeyCode.Z);
+        Game.Wait(2);
+        Game.Tap(KeyCode.DownArrow);                                 // purple: the lane below
+        Assert.Equal(-58.2f, heart.localPosition.y);
+        Assert.Empty(Host.Errors);
+
         player = StartInR003(7.5f, s => s.isChallenge = true);       // challenge mode: the menu hits too
         Game.Wait(5);
         Game.Tap(KeyCode.RightArrow, KeyCode.RightArrow);            // ITEM: out of the hazard's way
