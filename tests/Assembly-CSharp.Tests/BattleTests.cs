@@ -65,7 +65,7 @@ public class BattleTests
     [Fact]
     public void J17_ActUntilSpareItemsAndFlee()
     {
-        ManagePlayer player = StartInR003(7.5f, s => s.Inventory[0] = "Monster Candy");
+        ManagePlayer player = StartInR003(7.5f, s => { s.Inventory[0] = "Monster Candy"; s.Inventory[2] = "Toy Knife"; });
         Game.Wait(5);
         Game.Tap(KeyCode.LeftArrow, KeyCode.Z, KeyCode.Z);           // MERCY, Spare before any act
         Assert.Equal("* Whimsun doesn't want to be spared.", Line());
@@ -88,6 +88,8 @@ public class BattleTests
         Assert.Equal((5, false), (Battle().Health, Battle().actionInProgress));
         Choose(KeyCode.UpArrow, KeyCode.Z);                          // slot 1: the candy heals 10
         Assert.Equal((15, 15, "--"), (Battle().Health, player.playerHealth, player.Inventory[0]));
+        Choose(KeyCode.Z, KeyCode.DownArrow, KeyCode.DownArrow, KeyCode.Z);  // slot 3: the knife swaps with the Stick
+        Assert.Equal(("Toy Knife", "Stick"), (player.Weapon, player.Inventory[2]));
         Game.Tap(KeyCode.RightArrow, KeyCode.Z, KeyCode.DownArrow, KeyCode.Z);  // MERCY, Flee
         Game.Wait(2);
         Assert.False(InBattle());
@@ -116,6 +118,36 @@ public class BattleTests
         Game.Hold(KeyCode.LeftArrow, 1);
         Assert.InRange(heart.localPosition.x, borders[3] - 4, borders[3]);
         Assert.Equal((17, 17), (Battle().Health, player.playerHealth));   // one hit of AttackDamage 3
+        Game.Hold(KeyCode.RightArrow, 0.5f);                         // back into the bar, resting there
+        Game.Hold(KeyCode.DownArrow, 0.1f);
+        Game.Wait(3);
+        Assert.Equal((false, 11), (Battle().actionInProgress, Battle().Health));   // the turn still ends
+        Assert.Empty(Host.Errors);
+
+        StartInR003(7.5f, s => s.Kills = 1);                         // Moldsmal: blue, green, yellow, purple in turn
+        Game.Wait(5);
+        Game.Tap(KeyCode.RightArrow, KeyCode.Z, KeyCode.Z);          // ACT, Check
+        Game.Wait(2.5f);
+        heart = Game.Find<Transform>("PlayerHeart");
+        borders = Game.Find<Defend_Box_Stats>("Defend_Box").borders;
+        Assert.InRange(heart.localPosition.y, borders[2] - 4, borders[2] + 1);   // blue: on the floor
+        Game.Hold(KeyCode.UpArrow, 0.3f);
+        Assert.True(heart.localPosition.y > borders[2] + 20);
+        Game.Wait(3.2f);
+        Game.Tap(KeyCode.Z, KeyCode.Z);
+        Game.Wait(2);
+        Game.Hold(KeyCode.Space, 1);                                 // green: the shield uses up green_bar
+        Assert.True(Game.Find<RectTransform>("green_bar").localScale.y < 3);
+        Game.Wait(3.5f);
+        Game.Tap(KeyCode.Z, KeyCode.Z);
+        Game.Wait(2);
+        Game.Tap(KeyCode.Z);                                         // yellow: a shot
+        Assert.Equal("Defend_Objects", GameObject.Find("shoot(Used)").transform.parent.name);
+        Game.Wait(3.5f);
+        Game.Tap(KeyCode.Z, KeyCode.Z);
+        Game.Wait(2);
+        Game.Tap(KeyCode.DownArrow);                                 // purple: the lane below
+        Assert.Equal(-58.2f, heart.localPosition.y);
         Assert.Empty(Host.Errors);
 
         player = StartInR003(7.5f, s => s.isChallenge = true);       // challenge mode: the menu hits too
