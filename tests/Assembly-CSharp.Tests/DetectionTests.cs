@@ -97,12 +97,18 @@ public class DetectionTests
         Assert.Single(Player.certainOnceOnlyObjects, "r_010 Monster");
         Assert.False(GameObject.Find("candy"));
 
-        Game.Tap(KeyCode.Z);                                          // the emptied bowl: its line 2, no second candy
-        Game.Wait(1);
-        Assert.Equal((true, "* You took a candy."), (Canvas(2).activeSelf, Said));
-        Game.Tap(KeyCode.Z);
-        Game.Wait(0.2f);
-        Assert.Equal("--", Player.Inventory[1]);
+        Saves.StartIn("r_003", -1.892f, 1.822f, s => s.certainObjects[0] = "r_010 Monster");   // emptied in a saved game
+        Game.Wait(1);                                                 // (the once-only list is loaded outside r_001 only)
+        FaceUpAt(-0.8f);
+        for (int i = 0; i < 2; i++)                                   // its line 2, each time, and no candy
+        {
+            Game.Tap(KeyCode.Z);
+            Game.Wait(1);
+            Assert.Equal((true, "* You took a candy."), (Canvas(2).activeSelf, Said));
+            Game.Tap(KeyCode.Z);
+            Game.Wait(0.2f);
+        }
+        Assert.Equal("--", Player.Inventory[0]);
         Assert.True(Player.canMove && Detection.zCanPress && !Detection.textRunning);
 
         Saves.StartWith("Ruins", s => Array.Fill(s.Inventory, "Pie"));
