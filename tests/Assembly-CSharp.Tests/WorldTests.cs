@@ -86,9 +86,9 @@ public class WorldTests
         Game.Hold(KeyCode.RightArrow, 1.6f);
         Game.Hold(KeyCode.DownArrow, 0.4f);                            // into event 9, below the path at x -0.4
         Event toriel = GameObject.Find("EventZone (Toriel)").GetComponent<Event>();
-        while (toriel.text.GetComponent<Text>().text != "* (line 12)") { Game.Tap(KeyCode.Z); Game.Wait(0.4f); }
+        for (int i = 0; i < 100 && toriel.text.GetComponent<Text>().text != "* (line 12)"; i++) { Game.Tap(KeyCode.Z); Game.Wait(0.4f); }
         Host.Press(KeyCode.Z);                                         // Z closes line 12 and is up before the box hides
-        while (!toriel.canContinue) Host.Frame();                      // (held on, the hidden text would go on to a line
+        for (int i = 0; i < 60 && !toriel.canContinue; i++) Host.Frame();   // (held on, the hidden text would go on to a line
         Host.Release(KeyCode.Z);                                       // it can't start: Unity's inactive-object error)
         Game.Wait(6.5f);                                               // the fireball on animationDetection: no Z for lines 13-21
         Assert.Null(GameObject.Find("text"));
