@@ -167,19 +167,27 @@ public static partial class Scenes
 
         // r_001 and r_003, joined by a load-zone pair; r_003 leads on to the next level
         GameObject zones = Obj("r_001 <-> r_003", rooms);
-        LoadZone(zones, "r_001 door", 3.3f, 1.82f, "r_003", 3);
-        LoadZone(zones, "r_003 door", 9.2f, 9.3f, "r_001", -1).reGoInUp = true;
+        Door(zones, "r_001 door", 3.3f, 1.82f, "r_003", 3).reGoInRight = true;
+        Door(zones, "r_003 door", 9.2f, 9.3f, "r_001", -1).reGoInUp = true;
         InteractLoadZone next = LoadZone(rooms, "r_003 exit", 9.2f, 5.6f, "", -1);
         next.isNewWorldLoad = true;
         next.NewWorld = "Snowdin";
         // r_003 and rh_005, a long wait (dots while the screen is black); rh_005 and rh_005a above it, a toggle zone between
         GameObject far = Obj("r_003 <-> rh_005", rooms);
-        LoadZone(far, "r_003 long door", 9.6f, 6.2f, "rh_005", -1).isLongWait = true;
-        LoadZone(far, "rh_005 door", 10.5f, 2f, "r_003", -1);
+        InteractLoadZone longDoor = Door(far, "r_003 long door", 9.6f, 6.2f, "rh_005", -1);
+        longDoor.isLongWait = true;
+        longDoor.reGoInRight = true;
+        Door(far, "rh_005 door", 10.5f, 2f, "r_003", -1).reGoInUp = true;
         InteractLoadZone toggle = LoadZone(rooms, "rh_005 stairs", 11.5f, 2.4f, "rh_005a", -1);
         toggle.isLoadToggle = true;
         toggle.NewWorld = "rh_005";
         toggle.GetComponent<BoxCollider2D>().size = new Vector2(0.3f, 0.6f);
+        foreach (float side in new[] { -1f, 1f })                     // the stairs' walls: in and out only up and down
+        {
+            GameObject stairsWall = Obj("rh_005 stairs wall", rooms, 11.5f + 0.175f * side, 2.4f);
+            stairsWall.tag = "LRBarrier";
+            Box(stairsWall, 0.05f, 0.6f, false);
+        }
         GameObject wall = Obj("r_001 wall", rooms, -1.892f, 2.2f);
         wall.tag = "UDBarrier";
         Box(wall, 0.6f, 0.1f, false);
@@ -198,6 +206,14 @@ public static partial class Scenes
         load.isMusicEvent = music != -1;
         load.MusicNumber = music;
         return load;
+    }
+
+    // A door of a pair: the player coming through the other door lands inside it, 0.2 below its centre
+    static InteractLoadZone Door(GameObject pair, string name, float x, float y, string room, int music)
+    {
+        InteractLoadZone door = LoadZone(pair, name, x, y, room, music);
+        door.GetComponent<BoxCollider2D>().size = new Vector2(0.3f, 0.5f);
+        return door;
     }
 
     // Blank placeholder sounds

@@ -10,10 +10,12 @@ public static partial class Scenes
         Event sign = EventZone(rooms, "r_001 sign", -1.2f, 2.06f, 0, 0.1f);
         sign.text_Array = new[] { "* The Ruins.", "* Press [C] to open the menu." };
         sign.isNoDelete = true;
+        Box(sign.gameObject, 0.12f, 0.14f, false);                    // solid round its zone: the player stops below it, facing it
         Event shop = EventZone(rooms, "r_010 Monster", -0.8f, 2.06f, 2, 0.1f);
         shop.text_Array = new[] { "* Take a candy?", "* You're carrying too much.", "* You took a candy." };
         shop.isNoDelete = true;
         shop.canContinue = false;                                      // the emptied bowl's branch waits on it without setting it
+        Box(shop.gameObject, 0.12f, 0.14f, false);
         Obj("candy", rooms, -0.8f, 2.3f).AddComponent<SpriteRenderer>();
         Thing(rooms, "box", 0f, 2.06f).tag = "Box";
         Thing(rooms, "r_001 froggit", 0.4f, 2.06f).AddComponent<InteractNPC>().Dialogue = "* Ribbit, ribbit. (Time to go, human.)";

@@ -40,11 +40,11 @@ public class DetectionTests
     [Fact]
     public void J11_SavePointHealsSavesKeepsTheOnceOnlyListAndTheNextZClosesIt()
     {
-        Saves.StartIn("r_003", 9.2f, 9.1f, s => s.certainObjects[0] = "ruins_puzzle_01");
+        Saves.StartIn("r_003", 9.75f, 9.1f, s => s.certainObjects[0] = "ruins_puzzle_01");   // right of the save point
         Game.Wait(1);
         Player.playerHealth = 5;                                      // hurt, and richer than the save
         Player.Gold = 9;
-        Game.Tap(KeyCode.RightArrow, KeyCode.Z);                      // facing the save point
+        Game.Tap(KeyCode.LeftArrow, KeyCode.Z);                       // facing the save point
         Assert.Equal(20, Player.playerHealth);
         SaveLoad save = Saves.Read();
         Assert.Equal((20, 9, 9.45f, "r_003"), (save.pHP, save.Gold, save.checkCoordsx, save.currentRoom));

@@ -61,6 +61,10 @@ public class OverworldTests
         Host.Release(KeyCode.RightArrow);
         Host.Frame();
         Assert.False(animator.GetBool("isMoving_right"));
+        Game.Hold(KeyCode.UpArrow, 0.5f);                              // into the sign: it stops the player below its zone
+        Assert.Equal(2.06f - 0.07f - 0.1f, At("Player").y, 3);
+        Game.Tap(KeyCode.C);
+        Assert.NotNull(GameObject.Find("menu"));
         Assert.Empty(Host.Errors);
     }
 
@@ -81,6 +85,11 @@ public class OverworldTests
         Assert.Equal(new Vector3(3.3f, 1.62f, 0), At("Player"), new Vector3Near());
         Assert.Equal(new Vector3(3.725f - 1.274f, 1.94f, -2f), At("Main Camera"), new Vector3Near());
         Assert.Single(GameObject.FindGameObjectsWithTag("cRight"));    // at the bar: walking left into its border, the camera follows again
+        Game.Hold(KeyCode.RightArrow, 0.2f);                           // landed in the door just come through: straight back in
+        Game.Wait(1.5f);
+        Assert.Equal(("r_003", new Vector3(9.2f, 9.1f, 0)), (Player.currentRoom, At("Player")));
+        Game.Hold(KeyCode.UpArrow, 0.3f);
+        Game.Wait(1.5f);
         Game.Hold(KeyCode.LeftArrow, 2.2f);
         Assert.Equal(At("Player").x, At("Main Camera").x, 3);
 
@@ -90,7 +99,7 @@ public class OverworldTests
         Assert.Equal(".", Shown("fade dots"));
         Game.Wait(1.5f);
         Assert.Equal(("rh_005", ""), (Player.currentRoom, Shown("fade dots")));
-        Game.Hold(KeyCode.RightArrow, 1.1f);                           // up through the toggle zone into rh_005a, then down again
+        Game.Hold(KeyCode.RightArrow, 1.35f);                          // up through the toggle zone into rh_005a, then down again
         Game.Hold(KeyCode.UpArrow, 0.5f);
         Assert.Equal(("rh_005a", 4.13f), (Player.currentRoom, At("Main Camera").y));
         Game.Hold(KeyCode.DownArrow, 0.3f);
@@ -152,7 +161,7 @@ public class OverworldTests
     [Fact]
     public void J13_CutsceneTypesItsLinesWithoutTheCodes()
     {
-        InR003(9.0f);
+        InR003(8.9f);                                                   // below r_003's door
         Game.Hold(KeyCode.DownArrow, 0.4f);                             // into "r_003 cutscene"
         Assert.False(Player.canMove);
         Text text = Game.Find<Text>("text");
