@@ -130,7 +130,8 @@ public static partial class Scenes
         Box(player, 0.16f, 0.2f, false);
         player.AddComponent<ItemData>();
         GameObject detection = Obj("Detection", player, -0.02f, 0);                    // 0
-        Box(detection, 0.12f, 0.12f, true);
+        // tall enough for ManagePlayer's offsets to reach below the player and beside him
+        Box(detection, 0.12f, 0.3f, true);
         detection.AddComponent<ManageDetection>();
         GameObject music = Obj("Music", player);                                       // 1
         music.AddComponent<AudioSource>();

@@ -40,7 +40,7 @@ public class DetectionTests
     [Fact]
     public void J11_SavePointHealsSavesKeepsTheOnceOnlyListAndTheNextZClosesIt()
     {
-        Saves.StartIn("r_003", 9.75f, 9.1f, s => s.certainObjects[0] = "ruins_puzzle_01");   // right of the save point
+        Saves.StartIn("r_003", 9.75f, 9.25f, s => s.certainObjects[0] = "ruins_puzzle_01");  // right of the save point, at its height
         Game.Wait(1);
         Player.playerHealth = 5;                                      // hurt, and richer than the save
         Player.Gold = 9;

@@ -65,6 +65,15 @@ public class OverworldTests
         Assert.Equal(2.06f - 0.07f - 0.1f, At("Player").y, 3);
         Game.Tap(KeyCode.C);
         Assert.NotNull(GameObject.Find("menu"));
+        Game.Tap(KeyCode.X);
+        Game.Hold(KeyCode.RightArrow, 0.3f);                           // round the sign, then down onto it from above
+        Game.Hold(KeyCode.UpArrow, 0.6f);
+        Game.Hold(KeyCode.LeftArrow, 0.2f);
+        Game.Hold(KeyCode.DownArrow, 0.3f);
+        Assert.Equal(2.06f + 0.07f + 0.1f, At("Player").y, 3);
+        Game.Tap(KeyCode.Z);
+        Game.Wait(1);
+        Assert.Equal("* The Ruins.", Shown("text"));
         Assert.Empty(Host.Errors);
     }
 
