@@ -135,13 +135,21 @@ public class BattleTests
         Assert.True(heart.localPosition.y > borders[2] + 20);
         Game.Wait(3.2f);
         Game.Tap(KeyCode.Z, KeyCode.Z);
-        Game.Wait(2);
-        Game.Hold(KeyCode.Space, 1);                                 // green: the shield uses up green_bar
+        Host.Press(KeyCode.Space);                                   // green: the shield uses up green_bar, held on
+        Game.Wait(5);
         Assert.True(Game.Find<RectTransform>("green_bar").localScale.y < 3);
-        Game.Wait(3.5f);
+        Game.Wait(1);
         Game.Tap(KeyCode.Z, KeyCode.Z);
-        Game.Wait(2);
+        Game.Wait(3);                                                // into the next turn: green_bar runs out
+        ManagePlayerHeart soul = heart.GetComponent<ManagePlayerHeart>();
+        Assert.Equal((false, true, 0f), (soul.isActiveGreen, soul.didRunOutGreen, soul.greenlength));   // and the shield stays down
+        Host.Release(KeyCode.Space);                                 // let go a frame: a little refill, used up again
+        Host.Frame();
+        Host.Press(KeyCode.Space);
+        Game.Wait(0.5f);
+        Assert.Equal((false, true, 0f), (soul.isActiveGreen, soul.didRunOutGreen, soul.greenlength));
         Game.Tap(KeyCode.Z);                                         // yellow: a shot
+        Host.Release(KeyCode.Space);
         Assert.Equal("Defend_Objects", GameObject.Find("shoot(Used)").transform.parent.name);
         Game.Wait(3.5f);
         Game.Tap(KeyCode.Z, KeyCode.Z);

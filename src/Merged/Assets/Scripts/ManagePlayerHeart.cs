@@ -209,7 +209,7 @@ public class ManagePlayerHeart : MonoBehaviour
                 isActiveGreen = true;
                 
 
-                if(greenlength > 0)
+                if(greenlength > 0.01f)
                 {
                     greenlength -= 0.01f;
                 } else
@@ -217,6 +217,7 @@ public class ManagePlayerHeart : MonoBehaviour
                     greenlength = 0f;
                     GetComponent<RawImage>().texture = heartSprites[1];
                     isActiveGreen = false;
+                    didRunOutGreen = true;
                 }
                 refreshGreen();
             }
