@@ -22,6 +22,7 @@ public class CameraControl : MonoBehaviour {
     public AudioClip[] sounds = new AudioClip[4];
 
 	private bool shouldStop = false;
+	private IEnumerator battleSounds;
 
 	public bool isGoingIntoRoomWithSpecial = false;
 	private GameObject Player;
@@ -757,13 +758,17 @@ public class CameraControl : MonoBehaviour {
                     randomInt = 0;
                     this.GetComponent<AudioSource>().enabled = true;
                     shouldStop = false;
-                    StartCoroutine(soundBattle());
+                    battleSounds = soundBattle();
+                    StartCoroutine(battleSounds);
                 }
                 else
                 {
                     this.GetComponent<AudioSource>().enabled = false;
                     shouldStop = true;
-                    StopCoroutine(soundBattle());
+                    if (battleSounds != null)
+                    {
+                        StopCoroutine(battleSounds);
+                    }
                 }
             }
 		}

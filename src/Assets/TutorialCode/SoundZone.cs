@@ -5,6 +5,7 @@ using UnityEngine;
 public class SoundZone : MonoBehaviour {
 	public AudioClip[] sounds = new AudioClip[4];
 	private bool canPlay;
+	private IEnumerator soundLoop;
 
 	void Start(){
 		
@@ -27,13 +28,14 @@ public class SoundZone : MonoBehaviour {
 				Destroy(this.gameObject);
 			}
 
-			StartCoroutine(playSounds());
+			soundLoop = playSounds();
+			StartCoroutine(soundLoop);
 		}
 	}
 
 	void OnTriggerExit2D(Collider2D hit){
 		if(hit.tag == "Player"){
-			StopCoroutine(playSounds());
+			StopCoroutine(soundLoop);
 			canPlay = false;
 		}
 	}
