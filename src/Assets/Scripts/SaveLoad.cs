@@ -85,10 +85,14 @@ public class SaveLoad : MonoBehaviour
         {
             FileInfo pInfo = new FileInfo(Application.persistentDataPath + "/playerInfo.dat");
 
-            if (pInfo.Length > 0)
+            bool isReadable = pInfo.Length > 0;
+            if (isReadable)
             {
-                Load();
+                try { Load(); } catch (SerializationException) { isReadable = false; }
+            }
 
+            if (isReadable)
+            {
                 if (!isEndRebellion)
                 {
                     GameObject.Find("Canvas").transform.GetChild(1).gameObject.SetActive(true);
@@ -401,9 +405,11 @@ public class SaveLoad : MonoBehaviour
             print("Load Success");
             BinaryFormatter bf = new BinaryFormatter();
             bf.Binder = new SaveDataBinder();
-            FileStream file = File.Open(Application.persistentDataPath + "/playerInfo.dat", FileMode.Open);
-            PlayerData data = (PlayerData)bf.Deserialize(file);
-            file.Close();
+            PlayerData data;
+            using (FileStream file = File.Open(Application.persistentDataPath + "/playerInfo.dat", FileMode.Open))
+            {
+                data = (PlayerData)bf.Deserialize(file);
+            }
 
             pHP = data.pHP;
             pMHP = data.pMHP;
@@ -456,9 +462,11 @@ public class SaveLoad : MonoBehaviour
         {
             BinaryFormatter bf2 = new BinaryFormatter();
             bf2.Binder = new SaveDataBinder();
-            FileStream file2 = File.Open(Application.persistentDataPath + "/noDeleteData.dat", FileMode.Open);
-            NoDeleteData data2 = (NoDeleteData)bf2.Deserialize(file2);
-            file2.Close();
+            NoDeleteData data2;
+            using (FileStream file2 = File.Open(Application.persistentDataPath + "/noDeleteData.dat", FileMode.Open))
+            {
+                data2 = (NoDeleteData)bf2.Deserialize(file2);
+            }
             
             print("yes this file exists");
 
