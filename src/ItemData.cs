@@ -37,7 +37,6 @@ public class ItemData : MonoBehaviour
         ItemName[3] = "Spider Donut";
         ItemDesc[3] = "They're donating to a good cause.";
         ItemHeal[3] = 10;
-        ItemHeal[3] = 10;
         if (GameObject.Find("Player").GetComponent<ManagePlayer>().isChallenge) {ItemHeal[3] = 2;}
         ItemType[3] = 2;
 

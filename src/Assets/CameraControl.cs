@@ -572,27 +572,27 @@ public class CameraControl : MonoBehaviour {
 			xBarL = 51.816F;
 			xBarR = 51.817F;
 			yCoord = 8.45F;
-            roomMusic = 015; ;
+            roomMusic = 015;
         }
 		if (Room == "rh_012") {
 			isLocked = true;
 			xCoord = 58.190F;
 			yCoord = 8.32F;
-            roomMusic = 015; ;
+            roomMusic = 015;
         }
 		if (Room == "rh_013") {
 			isYLocked = true;
 			xBarL = 38.996F;
 			xBarR = 52.392F;
 			yCoord = 4.970F;
-            roomMusic = 015; ;
+            roomMusic = 015;
         }
 		if (Room == "rh_014") {
 			isXLocked = true;
 			yBarU = 16.73F;
 			yBarD = 11.671F;
 			xCoord = 51.51F;
-            roomMusic = 017; ;
+            roomMusic = 017;
         }
 
         //------MTT
@@ -601,83 +601,83 @@ public class CameraControl : MonoBehaviour {
 			yBarU = 15.02F;
 			yBarD = 11.641F;
 			xCoord = 58.11F;
-            roomMusic = 015; ;
+            roomMusic = 015;
         }
 		if (Room == "rhmtt_001b") {
 			isXLocked = true;
 			yBarU = 15.02F;
 			yBarD = 11.641F;
 			xCoord = 58.915F;
-            roomMusic = 015; ;
+            roomMusic = 015;
         }
 		if (Room == "rhmtt_002a") {
 			isXLocked = true;
 			yBarU = 23.310F;
 			yBarD = 17.691F;
 			xCoord = 57.8F;
-            roomMusic = 020; ;
+            roomMusic = 020;
         }
 		if (Room == "rhmtt_002b") {
 			isYLocked = true;
 			xBarL = 59.066F;
 			xBarR = 62.872F;
 			yCoord = 20.28F;
-            roomMusic = 020; ;
+            roomMusic = 020;
         }
 		if (Room == "rhmtt_003") {
 			isYLocked = true;
 			xBarL = 47.956F;
 			xBarR = 51.582F;
 			yCoord = 20.212F;
-            roomMusic = 020; ;
+            roomMusic = 020;
         }
 		if (Room == "rhmtt_001c") {
 			isXLocked = true;
 			yBarU = 15.020F;
 			yBarD = 11.641F;
 			xCoord = 57.205F;
-            roomMusic = 015; ;
+            roomMusic = 015;
         }
         //-----CORE
         if (Room == "rc_001") {
 			isLocked = true;
 			xCoord = -13.41F;
 			yCoord = 3.42F;
-            roomMusic = 018; ;
+            roomMusic = 018;
         }
 		if (Room == "rc_002") {
 			isLocked = true;
 			xCoord = -9.84F;
 			yCoord = 6.75F;
-            roomMusic = 018; ;
+            roomMusic = 018;
         }
 		if (Room == "rc_003") {
 			isXLocked = true;
 			yBarU = 9.73F;
 			yBarD = 5.971F;
 			xCoord = -14.82F;
-            roomMusic = 018; ;
+            roomMusic = 018;
         }
 		if (Room == "rc_004") {
 			isYLocked = true;
 			xBarL = -12.305F;
 			xBarR = -8.737F;
 			yCoord = 12.727F;
-            roomMusic = 018; ;
+            roomMusic = 018;
         }
 		if (Room == "rc_005") {
 			isXLocked = true;
 			yBarU = 20.41F;
 			yBarD = 15.841F;
 			xCoord = -7.26F;
-            roomMusic = 018; ;
+            roomMusic = 018;
         }
 		if (Room == "rc_006") {
 			isYLocked = true;
 			xBarL = -8.534F;
 			xBarR = 0.342F;
 			yCoord = 23.66F;
-            roomMusic = 018; ;
+            roomMusic = 018;
         }
 		if (Room == "rnh_001") {
 			isYLocked = true;

@@ -123,7 +123,7 @@ public class ManageText_Event : MonoBehaviour
                     }
                 }
 
-                GetComponent<Text>().text = presentText ?? "";
+                GetComponent<Text>().text = presentText;
 
                 if (eventBox.GetComponent<Event>().EventNumber == 51 && continueNumber > 1 && continueNumber != 7)
                     GetComponent<Text>().gameObject.transform.GetChild(0).GetComponent<Text>().text = text[continueNumber + 6] ?? ""; // chara battle selections

@@ -125,7 +125,7 @@ public class ManageText_GameOver : MonoBehaviour
             if (i % 3 == 0)
                 audioSource.Play();
 
-            GetComponent<Text>().text = presentText ?? "";
+            GetComponent<Text>().text = presentText;
         }
 
         isRunning = false;

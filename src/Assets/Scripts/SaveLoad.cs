@@ -318,9 +318,7 @@ public class SaveLoad : MonoBehaviour
             data.heartRegen = 0f;
             data.isCharaBattle = false;
             data.isChallenge = false;
-            int x;
-            x = Random.Range(0, 10);
-            data.funValue = x;
+            data.funValue = Random.Range(0, 10);
             timer = 0f;
         }
 

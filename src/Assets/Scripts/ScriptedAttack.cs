@@ -196,7 +196,6 @@ public class ScriptedAttack : MonoBehaviour
 
        if (number == 44){
             GameObject.Find("Defend_Box").GetComponent<RectTransform>().localScale = new Vector3(1f,1f,1f);
-            GameObject.Find("Defend_Box").GetComponent<RectTransform>().localScale = new Vector3(1f,1f,1f);
             GameObject.Find("Defend_Box").GetComponent<Defend_Box_Stats>().borders[3] = -126.63f;
             GameObject.Find("Defend_Box").GetComponent<Defend_Box_Stats>().borders[1] = 98.87f;
             GameObject.Find("Defend_Box").GetComponent<Defend_Box_Stats>().borders[0] = 90.7f;
@@ -754,7 +753,7 @@ public class ScriptedAttack : MonoBehaviour
             transform.parent.gameObject.GetComponent<Animator>().enabled = true;
         }
 
-        if (number == 30 || number == 39 || number == 40 || number == 39 || number == 40){
+        if (number == 30 || number == 39 || number == 40){
             yield return new WaitForSeconds(2f);
             GetComponent<Animator>().enabled = true;
             yield return new WaitForSeconds(0.2f);
