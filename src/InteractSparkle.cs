@@ -38,7 +38,7 @@ public class InteractSparkle : MonoBehaviour
         }
     }
 
-    public IEnumerator FilterText()
+    public IEnumerator saveSparkle()
     {
         yield return null;
 

@@ -745,13 +745,13 @@ public class CameraControl : MonoBehaviour {
         }
 
 		if (Application.loadedLevelName == "Waterfall") {
-			bool acheivedUndyne = false; 
+			bool achievedUndyne = false; 
 			for (int i = 0; i < GameObject.Find("Player").GetComponent<ManagePlayer>().certainOnceOnlyObjects.Length; i++) {
 				if (GameObject.Find("Player").GetComponent<ManagePlayer>().certainOnceOnlyObjects [i] == "rw_Undyne") {
-					acheivedUndyne = true;
+					achievedUndyne = true;
 				}
 			}
-            if (acheivedUndyne == false)
+            if (achievedUndyne == false)
             {
                 if (Room == "rw_007+")
                 {

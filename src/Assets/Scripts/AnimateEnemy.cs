@@ -6,12 +6,12 @@ using UnityEngine.UI;
 public class AnimateEnemy : MonoBehaviour
 {
     public Sprite[] sprites = new Sprite[4];
-    bool animate;
+    bool isStopped;
     public float speed;
 
     void Start()
     {
-        animate = false;
+        isStopped = false;
         speed = 0.75f;
         StartCoroutine(AnimateHead());
         StartCoroutine(AnimateFeet());
@@ -19,7 +19,7 @@ public class AnimateEnemy : MonoBehaviour
 
     IEnumerator AnimateHead() //animations for enemies head
     {
-        while(animate == false)//loop until animation is stopped
+        while(isStopped == false)//loop until animation is stopped
         {
             print("Animation Loop");
             GetComponent<Image>().sprite = sprites[0];
@@ -31,7 +31,7 @@ public class AnimateEnemy : MonoBehaviour
 
     IEnumerator AnimateFeet() //animations for enemies feet
     {
-        while(animate == false)//loop until animation is stopped
+        while(isStopped == false)//loop until animation is stopped
         {
             print("Animation Loop");
             transform.GetChild(0).transform.gameObject.GetComponent<Image>().sprite = sprites[2];

@@ -205,13 +205,13 @@ public partial class Event : MonoBehaviour
 					}
 
 					GameObject.Find ("Player").GetComponent<ManagePlayer>().PacifistActs --;
-					GameObject oGP = GameObject.Find ("Player");
-					for (int q = 0; q < oGP.GetComponent<ManagePlayer> ().certainOnceOnlyObjects.Length; q++) 
+					GameObject player = GameObject.Find ("Player");
+					for (int q = 0; q < player.GetComponent<ManagePlayer> ().certainOnceOnlyObjects.Length; q++) 
 					{
-						if(oGP.GetComponent<ManagePlayer> ().certainOnceOnlyObjects [q] == "-")
+						if(player.GetComponent<ManagePlayer> ().certainOnceOnlyObjects [q] == "-")
 						{
-							oGP.GetComponent<ManagePlayer> ().certainOnceOnlyObjects [q] = "dummy";
-							q = oGP.GetComponent<ManagePlayer> ().certainOnceOnlyObjects.Length;
+							player.GetComponent<ManagePlayer> ().certainOnceOnlyObjects [q] = "dummy";
+							q = player.GetComponent<ManagePlayer> ().certainOnceOnlyObjects.Length;
 						}
 					}
 					
@@ -3757,11 +3757,11 @@ public partial class Event : MonoBehaviour
 
 			didFind = false;
 
-			GameObject oGP = GameObject.Find("Player");
+			GameObject player = GameObject.Find("Player");
 
-			for (int q = 0; q < oGP.GetComponent<ManagePlayer> ().checkpointList.Length; q++)
+			for (int q = 0; q < player.GetComponent<ManagePlayer> ().checkpointList.Length; q++)
 			{
-				if (oGP.GetComponent<ManagePlayer> ().checkpointList [q] == "EventZone (METTATON FIGHT)")
+				if (player.GetComponent<ManagePlayer> ().checkpointList [q] == "EventZone (METTATON FIGHT)")
 					didFind = true;
 			}
 
@@ -4356,7 +4356,7 @@ public partial class Event : MonoBehaviour
 		//VHS VOICEOVER event
 		if (EventNumber == 45)
 		{
-			bool didNotFind3 = false;
+			bool closedVhsMenu = false;
 
 			FormatTextNoIcon();
 			text.SetActive (true);
@@ -4377,7 +4377,7 @@ public partial class Event : MonoBehaviour
 
 			HideAll();
 
-			while (!didNotFind3)
+			while (!closedVhsMenu)
 			{
 				GameObject.Find ("Canvas").transform.GetChild(11).gameObject.SetActive (true);
 				
@@ -4973,7 +4973,7 @@ public partial class Event : MonoBehaviour
 					text.GetComponent<Text> ().font = fonts [0];
 					text.GetComponent<Text> ().fontSize = 40;
 
-					didNotFind3 = true;
+					closedVhsMenu = true;
 
 					GameObject.Find ("Player").GetComponent<ManagePlayer> ().canMove = true;
 					GameObject.Find ("Detection").GetComponent<ManageDetection> ().textRunning = false;

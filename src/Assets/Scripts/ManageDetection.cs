@@ -53,7 +53,7 @@ public class ManageDetection : MonoBehaviour {
 				}
 			}
 		}else if(touching.GetComponent<InteractSparkle>() != null){ //Save point
-			touching.GetComponent<InteractSparkle>().StartCoroutine(touching.GetComponent<InteractSparkle>().FilterText());
+			touching.GetComponent<InteractSparkle>().StartCoroutine(touching.GetComponent<InteractSparkle>().saveSparkle());
 		}else if(touching.GetComponent<InteractNPC>() != null && !string.IsNullOrEmpty(touching.GetComponent<InteractNPC>().Dialogue)){ //Simple text box
 			textRunning = true;
 			player.canMove = false;

@@ -960,10 +960,10 @@ public class ManagePlayer : MonoBehaviour {
 				i = GetComponent<ItemData>().ItemName.Length;
 			}
 		}
-		int weaponDEF = 0;
+		int armorDEF = 0;
 		for (int i = 0; i < GetComponent<ItemData>().ItemName.Length; i++) {
 			if(GetComponent<ItemData>().ItemName[i] == Armor){
-				weaponDEF = GetComponent<ItemData>().ItemDef[i];
+				armorDEF = GetComponent<ItemData>().ItemDef[i];
 				i = GetComponent<ItemData>().ItemName.Length;
 			}
 		}
@@ -972,7 +972,7 @@ public class ManagePlayer : MonoBehaviour {
 			StatsBox.transform.GetChild(1).gameObject.GetComponent<UnityEngine.UI.Text>().text = "LV " + LVL;
 			StatsBox.transform.GetChild(2).gameObject.GetComponent<UnityEngine.UI.Text>().text = "HP " + playerHealth + "/" + playerMaxHealth;
 			StatsBox.transform.GetChild(3).gameObject.GetComponent<UnityEngine.UI.Text>().text = "ATK " + (GetComponent<ItemData>().LevelAtk[LVL] - 10) + "(" + weaponATK + ")";
-			StatsBox.transform.GetChild(4).gameObject.GetComponent<UnityEngine.UI.Text>().text = "DEF " + (GetComponent<ItemData>().LevelDef[LVL] - 10) + "(" + weaponDEF + ")";
+			StatsBox.transform.GetChild(4).gameObject.GetComponent<UnityEngine.UI.Text>().text = "DEF " + (GetComponent<ItemData>().LevelDef[LVL] - 10) + "(" + armorDEF + ")";
 			StatsBox.transform.GetChild(5).gameObject.GetComponent<UnityEngine.UI.Text>().text = "EXP: " + XP;
 			StatsBox.transform.GetChild(6).gameObject.GetComponent<UnityEngine.UI.Text>().text = "NEXT: " + GetComponent<ItemData>().LevelXPToNext[LVL + 1];
 			StatsBox.transform.GetChild(7).gameObject.GetComponent<UnityEngine.UI.Text>().text = "WEAPON: " + Weapon;
@@ -983,7 +983,7 @@ public class ManagePlayer : MonoBehaviour {
 			StatsBox.transform.GetChild(1).gameObject.GetComponent<UnityEngine.UI.Text>().text = "LV " + LVL;
 			StatsBox.transform.GetChild(2).gameObject.GetComponent<UnityEngine.UI.Text>().text = "HP " + playerHealth + "/" + playerMaxHealth;
 			StatsBox.transform.GetChild(3).gameObject.GetComponent<UnityEngine.UI.Text>().text = "ATK 38(" + weaponATK + ")";
-			StatsBox.transform.GetChild(4).gameObject.GetComponent<UnityEngine.UI.Text>().text = "DEF 4("+weaponDEF+")";
+			StatsBox.transform.GetChild(4).gameObject.GetComponent<UnityEngine.UI.Text>().text = "DEF 4("+armorDEF+")";
 			StatsBox.transform.GetChild(5).gameObject.GetComponent<UnityEngine.UI.Text>().text = "EXP: " + XP;
 			StatsBox.transform.GetChild(6).gameObject.GetComponent<UnityEngine.UI.Text>().text = "NEXT: N/A";
 			StatsBox.transform.GetChild(7).gameObject.GetComponent<UnityEngine.UI.Text>().text = "WEAPON: " + Weapon;
