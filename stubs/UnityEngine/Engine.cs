@@ -357,7 +357,7 @@ namespace UnityEngine
                             if (copy.GetValue(i) is Object e && map.TryGetValue(e, out var r2)) copy.SetValue(r2, i);
                         f.SetValue(mb, copy);
                     }
-                    else if (v is IList list && v.GetType().IsGenericType && v.GetType().GetGenericTypeDefinition() == typeof(List<>))
+                    else if (v is IList && v.GetType().IsGenericType && v.GetType().GetGenericTypeDefinition() == typeof(List<>))
                     {
                         var copy = (IList)Activator.CreateInstance(v.GetType(), v);
                         for (int i = 0; i < copy.Count; i++)

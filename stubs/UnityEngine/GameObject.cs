@@ -63,7 +63,7 @@ namespace UnityEngine
             c.go = this;
             comps.Add(c);
             Engine.components.Add(c);
-            if (c is MonoBehaviour mb && hooked && !Engine.loading && activeInHierarchy) Engine.Activate(this);
+            if (c is MonoBehaviour && hooked && !Engine.loading && activeInHierarchy) Engine.Activate(this);
             return c;
         }
 
